@@ -1,0 +1,645 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace CalA
+{
+public partial class Duben2008
+{
+	public partial class Screen
+	{ //1
+		public partial class Grafika
+		{ //1
+		  //toto je sekce kde jde konkretne o kresleni,
+
+			private static void DrawOkrPo()
+			{ //kresleni_okr_pod
+				// Turns the scroll offset into the first visible cell index; a positive offset
+				// would give a negative index, so it is clamped to 0.
+				int startX = -Duben2008.Screen.RastrPocaX / Duben2008.Screen.RastrRozmX;
+				if (startX < 0)
+					startX = 0;
+				int startY = -Duben2008.Screen.RastrPocaY / Duben2008.Screen.RastrRozmY;
+				if (startY < 0)
+					startY = 0;
+				// Three spare cells cover partly visible cells at both edges; the result is capped
+				// at 256 so the index stays inside the array.
+				int endX = startX + 3 + Duben2008.Screen.ObrazWidth / Duben2008.Screen.RastrRozmX;
+				if (endX > 255)
+					endX = 256;
+				int endY = startY + 3 + Duben2008.Screen.ObrazHeight / Duben2008.Screen.RastrRozmY;
+				if (endY > 255)
+					endY = 256;
+				for (int row = startY; row < endY; ++row)
+				{ //1
+					for (int col = startX; col < endX; ++col)
+					{ //2
+						// A zero temperature means no boundary condition is set in this cell.
+						if (Duben2008.Jadro.PoleOkrTe[row, col] != 0.0f)
+						{
+							// Text is drawn only when cells are wider and taller than 8 px;
+							// smaller cells get a gray cross instead, since text would not fit.
+							if (Duben2008.Screen.RastrRozmX > 8 & Duben2008.Screen.RastrRozmY > 8)
+							{
+								Brush backBrush = new SolidBrush(Color.White);
+								// Indices are 1-based on screen, so cell (col, row) starts one
+								// cell size before col * RastrRozmX.
+								Point corner = new Point(Duben2008.Screen.RastrPocaX + (col - 1) * Duben2008.Screen.RastrRozmX,
+								                     Duben2008.Screen.RastrPocaY + (row - 1) * Duben2008.Screen.RastrRozmY);
+								Size cellSize = new Size(Duben2008.Screen.RastrRozmX, Duben2008.Screen.RastrRozmY);
+								Rectangle cell = new Rectangle(corner, cellSize);
+								Duben2008.Screen.Gr.FillRectangle(backBrush, cell);
+								int fontSize;
+								// The font is one fifth of the smaller cell side; cells up to 9 px
+								// give size 1.
+								if (Duben2008.Screen.RastrRozmX > Duben2008.Screen.RastrRozmY)
+									fontSize = Duben2008.Screen.RastrRozmY / 5;
+								else
+									fontSize = Duben2008.Screen.RastrRozmX / 5;
+								Font font = new Font("Times New Romance", (float) fontSize);
+								// The stored value is in kelvin; it is shown in degrees Celsius
+								// rounded to two decimals, e.g. 300 K shows as 26.85.
+								float teplota = (float) (Math.Round(100.0 *
+								                                    (Duben2008.Jadro.PoleOkrTe[row, col] - 273.15)) / 100.0);
+								Color color;
+								// ZobrCB switches to a grayscale palette.
+								if (Duben2008.Screen.ZobrCB)
+									color = Color.Black;
+								else
+									color = Color.Blue;
+								Brush tempBrush = new SolidBrush(color);
+								Duben2008.Screen.Gr.DrawString(teplota.ToString(), font, tempBrush, (PointF) corner);
+								// The heat-transfer coefficient goes on the lower half of the
+								// cell, below the temperature.
+								Point alfaPoint = new Point(Duben2008.Screen.RastrPocaX + (col - 1) * Duben2008.Screen.RastrRozmX,
+								                      Duben2008.Screen.RastrPocaY + Duben2008.Screen.RastrRozmY / 2 + (row - 1) *
+								                          Duben2008.Screen.RastrRozmY);
+								float alfa =
+									(float)
+									(Math.Round((double) (100f * Duben2008.Jadro.PoleOkrAl[row, col])) / 100.0);
+								if (Duben2008.Screen.ZobrCB)
+									color = Color.Gray;
+								else
+									color = Color.Green;
+								Brush alfaBrush = new SolidBrush(color);
+								Duben2008.Screen.Gr.DrawString(alfa.ToString(), font, alfaBrush, (PointF) alfaPoint);
+							}
+							else
+							{
+								Pen pen = new Pen(Color.Gray, 1.0f);
+								Duben2008.Screen.Gr.DrawLine(pen,
+								                             Duben2008.Screen.RastrPocaX + (col - 1) *
+								                                 Duben2008.Screen.RastrRozmX,
+								                             Duben2008.Screen.RastrPocaY + (row - 1) *
+								                                 Duben2008.Screen.RastrRozmY,
+								                             Duben2008.Screen.RastrPocaX + col * Duben2008.Screen.RastrRozmX,
+								                             Duben2008.Screen.RastrPocaY + row * Duben2008.Screen.RastrRozmY);
+								Duben2008.Screen.Gr.DrawLine(pen,
+								                             Duben2008.Screen.RastrPocaX + col * Duben2008.Screen.RastrRozmX,
+								                             Duben2008.Screen.RastrPocaY + (row - 1) *
+								                                 Duben2008.Screen.RastrRozmY,
+								                             Duben2008.Screen.RastrPocaX + (col - 1) *
+								                                 Duben2008.Screen.RastrRozmX,
+								                             Duben2008.Screen.RastrPocaY + row * Duben2008.Screen.RastrRozmY);
+							} //2-
+						} //if2-
+					} //for2-
+				} //for1-
+			} //kresleni_okr_pod
+
+			private static void DrawZdroj()
+			{
+				// Same visible range as for the boundary cells, clamped to the 256-cell array.
+				int startX = -Duben2008.Screen.RastrPocaX / Duben2008.Screen.RastrRozmX;
+				if (startX < 0)
+					startX = 0;
+				int startY = -Duben2008.Screen.RastrPocaY / Duben2008.Screen.RastrRozmY;
+				if (startY < 0)
+					startY = 0;
+				int endX = startX + 3 + Duben2008.Screen.ObrazWidth / Duben2008.Screen.RastrRozmX;
+				if (endX > 255)
+					endX = 256;
+				int endY = startY + 3 + Duben2008.Screen.ObrazHeight / Duben2008.Screen.RastrRozmY;
+				if (endY > 255)
+					endY = 256;
+				for (int row = startY; row < endY; ++row)
+				{ //1
+					for (int col = startX; col < endX; ++col)
+					{ //2
+						// Only cells with a nonzero source output are drawn; negative outputs are
+						// drawn too.
+						if ((double) Duben2008.Jadro.PoleZdroj[row, col] != 0.0)
+						{
+							if (Duben2008.Screen.RastrRozmX > 8 & Duben2008.Screen.RastrRozmY > 8)
+							{
+								int fontSize;
+								if (Duben2008.Screen.RastrRozmX > Duben2008.Screen.RastrRozmY)
+									fontSize = Duben2008.Screen.RastrRozmY / 5;
+								else
+									fontSize = Duben2008.Screen.RastrRozmX / 5;
+								Font font = new Font("Times New Romance", (float) fontSize);
+								Point corner = new Point(Duben2008.Screen.RastrPocaX + (col - 1) * Duben2008.Screen.RastrRozmX,
+								                     Duben2008.Screen.RastrPocaY + (row - 1) * Duben2008.Screen.RastrRozmY);
+								Size cellSize = new Size(Duben2008.Screen.RastrRozmX, Duben2008.Screen.RastrRozmY);
+								Rectangle cell = new Rectangle(corner, cellSize);
+								Brush backBrush = new SolidBrush(Color.White);
+								Duben2008.Screen.Gr.FillEllipse(backBrush, cell);
+								float vykon = (float) (Math.Round((double) (100f *
+								                                            Duben2008.Jadro.PoleZdroj[row, col])) /
+								                       100.0);
+								Brush textBrush = new SolidBrush(Color.Black);
+								// The text is raised by one font size so it sits about in the
+								// vertical middle of the circle.
+								Point textPoint = new Point(Duben2008.Screen.RastrPocaX + (col - 1) * Duben2008.Screen.RastrRozmX,
+								                      Duben2008.Screen.RastrPocaY + Duben2008.Screen.RastrRozmY / 2 - fontSize +
+								                          (row - 1) * Duben2008.Screen.RastrRozmY);
+								Duben2008.Screen.Gr.DrawString(" " + vykon.ToString() + "W", font, textBrush, (PointF) textPoint);
+							}
+							else
+							{ //3
+								// A white cross marks a source in a cell too small for text.
+								Pen pen = new Pen(Color.White, 1.0f);
+								Duben2008.Screen.Gr.DrawLine(pen,
+								                             Duben2008.Screen.RastrPocaX + (col - 1) *
+								                                 Duben2008.Screen.RastrRozmX,
+								                             Duben2008.Screen.RastrPocaY + (row - 1) *
+								                                 Duben2008.Screen.RastrRozmY,
+								                             Duben2008.Screen.RastrPocaX + col * Duben2008.Screen.RastrRozmX,
+								                             Duben2008.Screen.RastrPocaY + row * Duben2008.Screen.RastrRozmY);
+								Duben2008.Screen.Gr.DrawLine(pen,
+								                             Duben2008.Screen.RastrPocaX + col * Duben2008.Screen.RastrRozmX,
+								                             Duben2008.Screen.RastrPocaY + (row - 1) *
+								                                 Duben2008.Screen.RastrRozmY,
+								                             Duben2008.Screen.RastrPocaX + (col - 1) *
+								                                 Duben2008.Screen.RastrRozmX,
+								                             Duben2008.Screen.RastrPocaY + row * Duben2008.Screen.RastrRozmY);
+							} //3-
+						} //if_2-
+					} //for_2-
+				} //for_1-
+			} //kresleni_zdroje
+
+			/// <summary>
+			/// Draws a filled circle as big as the smaller cell side, centred on the grid point
+			/// (RastrPocBX, RastrPocBY).
+			/// </summary>
+			private static void DrawPocatek()
+			{ //kresleni_pocatek
+				int size;
+				if (Duben2008.Screen.RastrRozmX < Duben2008.Screen.RastrRozmY)
+					size = Duben2008.Screen.RastrRozmX;
+				else
+					size = Duben2008.Screen.RastrRozmY;
+				Point corner = new Point(Duben2008.Screen.RastrPocaX - size / 2 + Duben2008.Screen.RastrPocBX * Duben2008.Screen.RastrRozmX,
+				                     Duben2008.Screen.RastrPocaY - size / 2 + Duben2008.Screen.RastrPocBY * Duben2008.Screen.RastrRozmY);
+				Size markSize = new Size(size, size);
+				Rectangle mark = new Rectangle(corner, markSize);
+				Brush brush = new SolidBrush(Color.Blue);
+				Duben2008.Screen.Gr.FillEllipse(brush, mark);
+			} //kresleni_pocatek
+
+			private static void DrawOsy()
+			{ //kresleni_osy
+				// The axes are fixed 25 px from the lower left corner of the view and do not
+				// scroll with the grid.
+				int x0 = 25;
+				int y0 = Duben2008.Screen.ObrazHeight - 25;
+				Font font = new Font("Times New Romance", 8f);
+				Pen redPen = new Pen(Color.Red, 1f);
+				Pen darkRedPen = new Pen(Color.DarkRed, 1f);
+				Brush redBrush = Brushes.Red;
+				Pen bluePen = new Pen(Color.Blue, 1f);
+				Pen darkBluePen = new Pen(Color.DarkBlue, 1f);
+				Brush blueBrush = Brushes.Blue;
+				Duben2008.Screen.Gr.DrawLine(redPen, x0, y0 - 1, x0 + 50, y0 - 1);
+				Duben2008.Screen.Gr.DrawLine(darkRedPen, x0, y0, x0 + 50, y0);
+				// Each pass draws a shorter line, 3 px less per step, which forms the arrow head
+				// at the end of the 50 px axis.
+				for (int i = 1; i < 5; ++i)
+					Duben2008.Screen.Gr.DrawLine(redPen, x0 + 37, y0 - i - 1, x0 + 50 - 3 * i,
+					                             y0 - i - 1);
+				for (int i = 1; i < 5; ++i)
+					Duben2008.Screen.Gr.DrawLine(darkRedPen, x0 + 37, y0 + i, x0 + 50 - 3 * i, y0 + i);
+				Duben2008.Screen.Gr.DrawString("Osa X", font, redBrush, (float) (x0 + 55), (float) (y0 - 8));
+				Duben2008.Screen.Gr.DrawLine(darkBluePen, x0 - 1, y0, x0 - 1, y0 - 50);
+				Duben2008.Screen.Gr.DrawLine(bluePen, x0, y0 - 1, x0, y0 - 50);
+				for (int i = 1; i < 5; ++i)
+					Duben2008.Screen.Gr.DrawLine(darkBluePen, x0 - i - 1, y0 - 37, x0 - i - 1, y0 - 50 + 3 * i);
+				for (int i = 1; i < 5; ++i)
+					Duben2008.Screen.Gr.DrawLine(bluePen, x0 + i, y0 - 37, x0 + i, y0 - 50 + 3 * i);
+				Duben2008.Screen.Gr.DrawString("Osa Y", font, blueBrush, (float) (x0 - 16), (float) (y0 - 70));
+			} //kresleni_osy
+
+			/// <summary>
+			/// Draws a 16 px button with a small arrow with its corner at (X, Y); typ sets which
+			/// way the square grows from that corner and whether the arrow points horizontally (typ
+			/// 0 and 1) or vertically (typ 2 and 3).
+			/// </summary>
+			private static void DrawSipky(int X, int Y, byte typ)
+			{
+				Pen arrowPen = new Pen(Color.Blue, 1f);
+				Pen darkPen = new Pen(Color.DarkGray, 1f);
+				Pen grayPen = new Pen(Color.Gray, 1f);
+				Pen whitePen = new Pen(Color.White, 1f);
+				int dirX = 1;
+				int dirY = -1;
+				if (typ == 1)
+				{
+					dirX = -1;
+					dirY = -1;
+				}
+				if (typ == 2)
+				{
+					dirX = -1;
+					dirY = -1;
+				}
+				if (typ == 3)
+				{
+					dirX = -1;
+					dirY = 1;
+				}
+				// Fills the square with white line by line before the dark and gray edges are
+				// drawn over it.
+				for (int i = 0; i < 16; ++i)
+					Duben2008.Screen.Gr.DrawLine(whitePen, X + i * dirX, Y, X + i * dirX, Y + 16 * dirY);
+				Duben2008.Screen.Gr.DrawLine(darkPen, X + 16 * dirX, Y, X + 16 * dirX, Y + 16 * dirY);
+				Duben2008.Screen.Gr.DrawLine(darkPen, X, Y + 16 * dirY, X + 16 * dirX, Y + 16 * dirY);
+				Duben2008.Screen.Gr.DrawLine(grayPen, X + 15 * dirX, Y + dirY, X + 15 * dirX, Y + 15 * dirY);
+				Duben2008.Screen.Gr.DrawLine(grayPen, X + dirX, Y + 15 * dirY, X + 15 * dirX, Y + 15 * dirY);
+				if (typ < 2)
+				{
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 8 * dirX, Y + 5 * dirY, X + 8 * dirX, Y + 5 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 7 * dirX, Y + 6 * dirY, X + 8 * dirX, Y + 6 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 6 * dirX, Y + 7 * dirY, X + 8 * dirX, Y + 7 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 5 * dirX, Y + 8 * dirY, X + 8 * dirX, Y + 8 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 6 * dirX, Y + 9 * dirY, X + 8 * dirX, Y + 9 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 7 * dirX, Y + 10 * dirY, X + 8 * dirX, Y + 10 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 8 * dirX, Y + 11 * dirY, X + 8 * dirX, Y + 11 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 8 * dirX, Y + 5 * dirY, X + 8 * dirX, Y + 11 * dirY);
+				}
+				else
+				{
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 5 * dirX, Y + 8 * dirY, X + 5 * dirX, Y + 8 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 6 * dirX, Y + 7 * dirY, X + 6 * dirX, Y + 8 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 7 * dirX, Y + 6 * dirY, X + 7 * dirX, Y + 8 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 8 * dirX, Y + 5 * dirY, X + 8 * dirX, Y + 8 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 9 * dirX, Y + 6 * dirY, X + 9 * dirX, Y + 8 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 10 * dirX, Y + 7 * dirY, X + 10 * dirX, Y + 8 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 11 * dirX, Y + 8 * dirY, X + 11 * dirX, Y + 8 * dirY);
+					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 5 * dirX, Y + 8 * dirY, X + 11 * dirX, Y + 8 * dirY);
+				}
+			}
+
+			private static void TepTok()
+			{ //kresleni_teplo_tok
+				int startX = -Duben2008.Screen.RastrPocaX / Duben2008.Screen.RastrRozmX;
+				if (startX < 1)
+					startX = 1;
+				int startY = -Duben2008.Screen.RastrPocaY / Duben2008.Screen.RastrRozmY;
+				if (startY < 1)
+					startY = 1;
+				int endX = startX + 3 + Duben2008.Screen.ObrazWidth / Duben2008.Screen.RastrRozmX;
+				if (endX > 254)
+					endX = 255;
+				int endY = startY + 3 + Duben2008.Screen.ObrazHeight / Duben2008.Screen.RastrRozmY;
+				if (endY > 254)
+					endY = 255;
+				for (int row = startY; row < endY; ++row)
+				{ //sc1t
+					for (int col = startX; col < endX; ++col)
+					{ //sct2
+						// Only cells with a positive temperature get an arrow; zero marks a cell
+						// with no computed temperature.
+						if ((double) Duben2008.Jadro.PoleTeplo[row, col] > 0.0)
+						{ //if_sct2
+							float t = Duben2008.Jadro.PoleTeplo[row, col];
+							float tLeft = Duben2008.Jadro.PoleTeplo[row, col - 1];
+							float tRight = Duben2008.Jadro.PoleTeplo[row, col + 1];
+							float tUp = Duben2008.Jadro.PoleTeplo[row - 1, col];
+							float tDown = Duben2008.Jadro.PoleTeplo[row + 1, col];
+							// A neighbour with no temperature but a boundary condition takes the
+							// boundary temperature, so heat flows toward or away from the
+							// boundary.
+							if ((double) tLeft == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row, col - 1] != 0.0)
+								tLeft = Duben2008.Jadro.PoleOkrTe[row, col - 1];
+							if ((double) tRight == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row, col + 1] != 0.0)
+								tRight = Duben2008.Jadro.PoleOkrTe[row, col + 1];
+							if ((double) tUp == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row - 1, col] != 0.0)
+								tUp = Duben2008.Jadro.PoleOkrTe[row - 1, col];
+							if ((double) tDown == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row + 1, col] != 0.0)
+								tDown = Duben2008.Jadro.PoleOkrTe[row + 1, col];
+							// A neighbour with neither temperature nor boundary counts as equal to
+							// this cell, so it adds no flow on that side.
+							if ((double) tLeft == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row, col - 1] == 0.0 &
+							    (double) Duben2008.Jadro.PoleTeplo[row, col - 1] == 0.0)
+								tLeft = t;
+							if ((double) tRight == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row, col + 1] == 0.0 &
+							    (double) Duben2008.Jadro.PoleTeplo[row, col + 1] == 0.0)
+								tRight = t;
+							if ((double) tUp == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row - 1, col] == 0.0 &
+							    (double) Duben2008.Jadro.PoleTeplo[row - 1, col] == 0.0)
+								tUp = t;
+							if ((double) tDown == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row + 1, col] == 0.0 &
+							    (double) Duben2008.Jadro.PoleTeplo[row + 1, col] == 0.0)
+								tDown = t;
+							// A positive difference means heat leaves this cell toward that
+							// neighbour; negative differences are ignored below.
+							double dLeft = t - tLeft;
+							double dRight = t - tRight;
+							double dUp = t - tUp;
+							double dDown = t - tDown;
+							double flowX = 0.0;
+							double flowY = 0.0;
+							// When both sides are colder the net is their difference, e.g. dLeft 2
+							// and dRight 5 give flowX 3, pointing right.
+							if (dLeft > 0.0)
+								flowX = -dLeft;
+							if (dRight > 0.0)
+								flowX = dRight;
+							if (dLeft > 0.0 & dRight > 0.0)
+								flowX = dRight - dLeft;
+							// Screen Y grows downward, so a colder cell above gives positive
+							// flowY, and the tip is drawn at centerY - tipY.
+							if (dUp > 0.0)
+								flowY = dUp;
+							if (dDown > 0.0)
+								flowY = -dDown;
+							if (dUp > 0.0 & dDown > 0.0)
+								flowY = dUp - dDown;
+							double flow = Math.Sqrt(flowY * flowY + flowX * flowX);
+							int size;
+							if (Duben2008.Screen.RastrRozmX > Duben2008.Screen.RastrRozmY)
+								size = Duben2008.Screen.RastrRozmY - 3;
+							else
+								size = Duben2008.Screen.RastrRozmX - 3;
+							int centerX = Duben2008.Screen.RastrPocaX + (col - 1) * Duben2008.Screen.RastrRozmX + Duben2008.Screen.RastrRozmX / 2;
+							int centerY = Duben2008.Screen.RastrPocaY + (row - 1) * Duben2008.Screen.RastrRozmY + Duben2008.Screen.RastrRozmY / 2;
+							if (flow > 0.0)
+							{ //if_zahlas
+								// Acos and Asin of the unit components give cos(angleX) =
+								// flowX/flow and sin(angleY) = flowY/flow, so the tip lands on the
+								// flow direction at length size/2.
+								double angleX = Math.Acos(flowX / flow);
+								double angleY = Math.Asin(flowY / flow);
+								// size / 2 and size / 10 are integer divisions; with size 17 the
+								// tip is 8 px from the centre and the base half-width 1 px.
+								int tipX = (int) (size / 2 * Math.Cos(angleX));
+								int tipY = (int) (size / 2 * Math.Sin(angleY));
+								int baseX = (int) (size / 10 * Math.Cos(angleX));
+								int baseY = (int) (size / 10 * Math.Sin(angleY));
+								Color color;
+								if (Duben2008.Screen.ZobrCB)
+									color = Color.White;
+								else
+									color = Color.Black;
+								Pen pen = new Pen(color, 1f);
+								// The base ends are offset perpendicular to the flow (X and Y
+								// swapped), which gives two lines meeting at the tip as a narrow
+								// triangle.
+								Duben2008.Screen.Gr.DrawLine(pen, centerX + baseY, centerY + baseX, centerX + tipX, centerY - tipY);
+								Duben2008.Screen.Gr.DrawLine(pen, centerX - baseY, centerY - baseX, centerX + tipX, centerY - tipY);
+							} //if_zahlas
+						} //if_sct2
+					} //for_sct2
+				} //for_sct1
+			} //kresleni_teplo_tok
+		} //Grafika-------------------
+	} //Screen-------------------
+
+	public partial class Tool : Form
+	{ //ToolClass
+		private GroupBox GroupBox2;
+
+		private GroupBox GroupBox3;
+
+		private GroupBox GroupBox4;
+
+		private GroupBox GroupBox5;
+
+		private Label PopisekInZdroj;
+
+		private Label PopisekTemp;
+
+		private Label PopisekAlfa;
+
+		private Label PopisekMat;
+
+		private Label PopisekLam;
+
+		private Label PopisekMat1;
+
+		private Label PopisekLam1;
+
+		private NumericUpDown NumericUpDownInZdroj;
+
+		private NumericUpDown NumericUpDownTemp;
+
+		private NumericUpDown NumericUpDownAlfa;
+
+		private RadioButton RadioButton1;
+
+		private RadioButton RadioButton2;
+
+		private RadioButton RadioButton3;
+
+		private ListBox ListBox1;
+
+		/// <summary>
+		/// The material list must be loaded before the window is built.
+		/// </summary>
+		public static void ToolStart()
+		{
+			Duben2008.Tool.LoadMaterialy();
+			Duben2008.Tool.MakeTool();
+		}
+
+		/// <summary>
+		/// Sets the length unit: 0 m, 1 dm, 2 cm, 3 mm; any other value changes NastavMiru and
+		/// leaves the previous unit text.
+		/// </summary>
+		public static void Tool_Jednotky(byte m0_dm1_cm2_mm3)
+		{
+			Duben2008.Tool.NastavMiru = m0_dm1_cm2_mm3;
+			if (Duben2008.Tool.NastavMiru == 0)
+				Duben2008.Tool.NastavJedn = "m";
+			if (Duben2008.Tool.NastavMiru == 1)
+				Duben2008.Tool.NastavJedn = "dm";
+			if (Duben2008.Tool.NastavMiru == 2)
+				Duben2008.Tool.NastavJedn = "cm";
+			if (Duben2008.Tool.NastavMiru == 3)
+				Duben2008.Tool.NastavJedn = "mm";
+		}
+
+		private static void LoadMaterialy()
+		{
+			// Lines are read first and parsed only after the file is closed.
+			ArrayList lines = new ArrayList();
+			try
+			{
+				using (StreamReader reader = new StreamReader(Duben2008.Heart.Dict + "\\Materialy.txt"))
+				{
+					string line;
+					while ((line = reader.ReadLine()) != null)
+						lines.Add(line);
+				}
+			}
+			catch
+			{
+				// Without the material file the program shows an error and exits.
+				MessageBox.Show("Chyba databáze materiálů!!", Duben2008.Firma, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				Application.Exit();
+			}
+			// Each line has the form colour/lambda/name; the colour is the text before the first
+			// slash.
+			for (int i = 0; i < lines.Count; ++i)
+			{
+				string radek = lines[i].ToString();
+				int pos1 = radek.IndexOf("/");
+				string zbytek = radek.Remove(0, pos1 + 1);
+				int pos2 = zbytek.IndexOf("/");
+				string name = zbytek.Remove(0, pos2 + 1);
+				string lambda = zbytek.Remove(pos2, zbytek.Length - pos2);
+				string hex = radek.Remove(pos1, radek.Length - pos1);
+				// The colour text is split at fixed positions: characters 0-1 red, 3-4 green, 6
+				// and on blue, so one separator character is expected between the pairs.
+				string hexR = hex.Remove(2, 6);
+				string hexRest = hex.Remove(0, 3);
+				string hexG = hexRest.Remove(2, 3);
+				string hexB = hex.Remove(0, 6);
+				byte red = Duben2008.Heart.HexToByte(hexR);
+				byte green = Duben2008.Heart.HexToByte(hexG);
+				byte blue = Duben2008.Heart.HexToByte(hexB);
+				int argb = Color.FromArgb((int) red, (int) green, (int) blue).ToArgb();
+				// The ARGB value is stored negated as text, in the same order as the names and
+				// lambdas, so one index selects all three.
+				string colorText = (-argb).ToString();
+				Duben2008.Heart.MatName.Insert(i, name);
+				Duben2008.Heart.MatLamb.Insert(i, lambda);
+				Duben2008.Heart.MatColo.Insert(i, colorText);
+			}
+		}
+
+		private static void MakeTool()
+		{
+			// The window is shown without blocking and placed at the stored start position;
+			// StartPosition Manual makes the form keep that Location.
+			Duben2008.Tool confWin = new Duben2008.Tool();
+			confWin.Text = Duben2008.Firma;
+			confWin.Width = 300;
+			confWin.Height = 600;
+			confWin.Location = new Point(Duben2008.Tool.NastavStartPozX, Duben2008.Tool.NastavStartPozY);
+			confWin.StartPosition = FormStartPosition.Manual;
+			confWin.Load += new EventHandler(confWin.StartOkno);
+			confWin.Closed += new EventHandler(confWin.CloseOkno);
+			confWin.Show();
+		}
+
+		/// <summary>
+		/// Copies the current choices to static fields so the drawing code can read them; SelRadio
+		/// keeps its old value if no button is checked.
+		/// </summary>
+		private void AktualVyber()
+		{
+			Duben2008.Tool.SelListBox = this.ListBox1.SelectedIndex;
+			Duben2008.Tool.SelZdroj = (float) this.NumericUpDownInZdroj.Value;
+			Duben2008.Tool.SelTemp = (float) this.NumericUpDownTemp.Value;
+			Duben2008.Tool.SelAlfa = (float) this.NumericUpDownAlfa.Value;
+			if (this.RadioButton1.Checked)
+				Duben2008.Tool.SelRadio = 1;
+			if (this.RadioButton2.Checked)
+				Duben2008.Tool.SelRadio = 2;
+			if (this.RadioButton3.Checked)
+				Duben2008.Tool.SelRadio = 3;
+		}
+
+		private void Group2()
+		{ //groupbox_2
+			// The three radio buttons share one group box, so only one input mode is active;
+			// material entry is the default.
+			this.RadioButton1 = new RadioButton();
+			this.RadioButton1.Checked = true;
+			this.RadioButton1.Dock = DockStyle.Top;
+			this.RadioButton1.TabIndex = 2;
+			this.RadioButton1.TabStop = true;
+			this.RadioButton1.Text = "Zadání materiálu";
+			this.RadioButton1.CheckedChanged += new EventHandler(this.KlikRadio);
+			this.RadioButton2 = new RadioButton();
+			this.RadioButton2.Checked = false;
+			this.RadioButton2.Dock = DockStyle.Top;
+			this.RadioButton2.TabIndex = 3;
+			this.RadioButton2.Text = "Zadání okrajové podmínky";
+			this.RadioButton2.CheckedChanged += new EventHandler(this.KlikRadio);
+			this.RadioButton3 = new RadioButton();
+			this.RadioButton3.Checked = false;
+			this.RadioButton3.Dock = DockStyle.Top;
+			this.RadioButton3.TabIndex = 4;
+			this.RadioButton3.Text = "Zadání vnitřního zdroje tepla";
+			this.RadioButton3.CheckedChanged += new EventHandler(this.KlikRadio);
+			this.GroupBox2 = new GroupBox();
+			this.GroupBox2.Dock = DockStyle.Top;
+			this.GroupBox2.Size = new Size(200, 100);
+			this.GroupBox2.TabIndex = 1;
+			this.GroupBox2.TabStop = true;
+			this.GroupBox2.Text = " Zadání: ";
+			// Controls docked at the top are added in reverse order so the first button ends up at
+			// the top.
+			this.GroupBox2.Controls.Add(RadioButton3);
+			this.GroupBox2.Controls.Add(RadioButton2);
+			this.GroupBox2.Controls.Add(RadioButton1);
+			this.Controls.Add(GroupBox2);
+		} //groupbox_2
+
+		private void Group3()
+		{ //groupbox_3
+			this.PopisekInZdroj = new Label();
+			this.PopisekInZdroj.BackColor = Color.Silver;
+			this.PopisekInZdroj.Dock = DockStyle.Top;
+			this.PopisekInZdroj.Text = "Výkon vnitřního zdroje tepla q [W]";
+			this.NumericUpDownInZdroj = new NumericUpDown();
+			this.NumericUpDownInZdroj.BorderStyle = BorderStyle.None;
+			this.NumericUpDownInZdroj.BackColor = Color.Silver;
+			this.NumericUpDownInZdroj.Dock = DockStyle.Top;
+			this.NumericUpDownInZdroj.TextAlign = HorizontalAlignment.Center;
+			this.NumericUpDownInZdroj.TabIndex = 2;
+			this.NumericUpDownInZdroj.DecimalPlaces = 2;
+			// The range is -999 to 999 W; a set sign bit in the last element of the Decimal array
+			// makes the minimum negative.
+			this.NumericUpDownInZdroj.Maximum = new Decimal(new int[4]
+			{
+			999,
+			0,
+			0,
+			0
+		});
+			this.NumericUpDownInZdroj.Minimum = new Decimal(new int[4]
+			{
+			999,
+			0,
+			0,
+			int.MinValue
+		});
+			this.NumericUpDownInZdroj.Value = new Decimal(new int[4]
+			{
+			10,
+			0,
+			0,
+			0
+		});
+			this.NumericUpDownInZdroj.ValueChanged += new EventHandler(this.KlikNum);
+			this.NumericUpDownInZdroj.KeyDown += new KeyEventHandler(this.KlavRozmNum);
+			this.GroupBox3 = new GroupBox();
+			this.GroupBox3.Dock = DockStyle.Top;
+			this.GroupBox3.Size = new Size(200, 65);
+			this.GroupBox3.TabIndex = 1;
+			this.GroupBox3.TabStop = true;
+			this.GroupBox3.Text = " Vnitřní zdroj tepla: ";
+			// The number box is added before its label, so the label is docked above it.
+			this.GroupBox3.Controls.Add(NumericUpDownInZdroj);
+			this.GroupBox3.Controls.Add(PopisekInZdroj);
+			this.Controls.Add(GroupBox3);
+		} //groupbox_3
+	} //tool
+} //Duben2008
+} //namespace

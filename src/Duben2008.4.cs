@@ -1,0 +1,620 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.IO;
+
+namespace CalA
+{
+public partial class Duben2008
+  {
+    #region Toolbar
+    public partial class Tool : Form
+      {
+      public static int NastavStartPozX = 50;
+      public static int NastavStartPozY = 20;
+      public static int NastavVyska = 600;
+      //-----------------------------------------------
+      public static bool ToolPanel = false;
+      public static int SelListBox = 0;
+      public static int SelRadio = 1;
+      public static decimal SelRozmX = 5M;
+      public static decimal SelRozmY = 5M;
+      public static float SelZdroj = 10;
+      public static float SelTemp = 20;
+      public static float SelAlfa = 8;
+      //-----------------------------------------------
+      public static byte NastavMiru = 2;
+      public static string NastavJedn = "cm";
+      //----------------------------------------------- 
+      private void Group4()
+      {
+      PopisekTemp = new Label();
+      PopisekTemp.BackColor = Color.Orange;
+      PopisekTemp.Dock = System.Windows.Forms.DockStyle.Top;
+      PopisekTemp.Text = "Teplota okrajové podmínky t [°C]";
+            
+      NumericUpDownTemp = new NumericUpDown();
+      NumericUpDownTemp.BorderStyle = BorderStyle.None;
+      NumericUpDownTemp.BackColor = Color.Orange;
+      NumericUpDownTemp.Dock = System.Windows.Forms.DockStyle.Top;
+      NumericUpDownTemp.TextAlign = HorizontalAlignment.Center;
+      NumericUpDownTemp.TabIndex = 2;
+      NumericUpDownTemp.DecimalPlaces = 2;
+      // The temperature is entered in degrees Celsius, and -273 is the lowest whole number above
+      // absolute zero.
+      NumericUpDownTemp.Maximum = 999;
+      NumericUpDownTemp.Minimum = -273;
+      NumericUpDownTemp.Value = 20;
+      NumericUpDownTemp.ValueChanged +=
+      new System.EventHandler(this.KlikNum);
+      NumericUpDownTemp.KeyDown += 
+      new KeyEventHandler(this.KlavRozmNum);
+                  
+      PopisekAlfa = new Label();
+      PopisekAlfa.BackColor = Color.LightGreen;
+      PopisekAlfa.Dock = System.Windows.Forms.DockStyle.Top;
+      PopisekAlfa.Text = "Souč. přestupu tepla α [W/(m² K)]";
+            
+      NumericUpDownAlfa = new NumericUpDown();
+      NumericUpDownAlfa.BorderStyle = BorderStyle.None;
+      NumericUpDownAlfa.BackColor = Color.LightGreen;
+      NumericUpDownAlfa.Dock = System.Windows.Forms.DockStyle.Top;
+      NumericUpDownAlfa.TextAlign = HorizontalAlignment.Center;
+      NumericUpDownAlfa.TabIndex = 3; 
+      NumericUpDownAlfa.Maximum = 9999;
+      // A minimum of 1 keeps alpha positive.
+      NumericUpDownAlfa.Minimum = 1;
+      NumericUpDownAlfa.Value = 8;
+      NumericUpDownAlfa.ValueChanged +=
+      new System.EventHandler(this.KlikNum);
+      NumericUpDownAlfa.KeyDown += 
+      new KeyEventHandler(this.KlavRozmNum);
+
+      GroupBox4 = new GroupBox();
+      GroupBox4.Dock = System.Windows.Forms.DockStyle.Top;
+      GroupBox4.Size = new Size(200, 100);
+      GroupBox4.TabIndex = 1;
+      GroupBox4.TabStop = true;
+      GroupBox4.Text = " Okrajová podmínka: ";
+
+      // Controls docked to the top are added bottom to top, so the temperature label ends up
+      // first.
+      GroupBox4.Controls.Add(NumericUpDownAlfa);
+      GroupBox4.Controls.Add(PopisekAlfa);
+      GroupBox4.Controls.Add(NumericUpDownTemp);
+      GroupBox4.Controls.Add(PopisekTemp);
+      this.Controls.Add(GroupBox4);
+      }
+      private void Group5()
+      {
+      // The panel is built from material 0, so at least one material must be defined.
+      int barva = 
+      int.Parse(Heart.MatColo[0].ToString());
+      // Stored material colours are kept negated, so the parsed value is negated back before
+      // building the ARGB colour; for example a stored 16777216 becomes -16777216, which is opaque
+      // black.
+      Color barev = Color.FromArgb(-barva); 
+
+      PopisekMat = new Label();
+      PopisekMat.BackColor = barev; 
+      PopisekMat.Dock = System.Windows.Forms.DockStyle.Top;
+      PopisekMat.Text = "Název materiálu";
+
+      PopisekMat1 = new Label();
+      PopisekMat1.BackColor = barev; 
+      PopisekMat1.Dock = System.Windows.Forms.DockStyle.Top;
+      PopisekMat1.Font = new Font("Microsoft Sans Serif",
+      12.0F, FontStyle.Bold, GraphicsUnit.Point, (238));
+      PopisekMat1.Text = Heart.MatName[0].ToString();
+      PopisekMat1.TextAlign = ContentAlignment.TopCenter;
+
+      PopisekLam = new Label();
+      PopisekLam.BackColor = barev;
+      PopisekLam.Dock = System.Windows.Forms.DockStyle.Top;
+      PopisekLam.Text = "Souč. tepelné vodivosti λ [W/(m K)]";
+
+      PopisekLam1 = new Label();
+      PopisekLam1.BackColor = barev;
+      PopisekLam1.Dock = System.Windows.Forms.DockStyle.Top;
+      PopisekLam1.Text = "λ = " + 
+      Heart.MatLamb[0].ToString() +" [W/(m K)]";
+      PopisekLam1.TextAlign = ContentAlignment.TopCenter;
+
+      ListBox1 = new ListBox();
+      ListBox1.BorderStyle = BorderStyle.None;
+      ListBox1.Dock = System.Windows.Forms.DockStyle.Fill;
+      ListBox1.SelectedIndexChanged += 
+      new System.EventHandler(this.KlikList);
+
+      for (int i=0; i<Heart.MatName.Count; i++)
+      ListBox1.Items.Add(Heart.MatName[i].ToString());
+
+      GroupBox5 = new GroupBox();
+      GroupBox5.Dock = System.Windows.Forms.DockStyle.Fill;
+      GroupBox5.Size = new Size(200, 100);
+      GroupBox5.TabIndex = 1;
+      GroupBox5.TabStop = true;
+      GroupBox5.Text = " Materiál: ";
+
+      GroupBox5.Controls.Add(ListBox1);
+      GroupBox5.Controls.Add(PopisekLam1);
+      GroupBox5.Controls.Add(PopisekLam);
+      GroupBox5.Controls.Add(PopisekMat1);
+      GroupBox5.Controls.Add(PopisekMat);
+      this.Controls.Add(GroupBox5);
+      }
+      //-----------------------------------------------
+      private void KlikList(object sender, System.EventArgs e)
+      {
+      // If nothing is selected, SelectedIndex is -1 and the lists below would be read out of
+      // range.
+      SelListBox = ListBox1.SelectedIndex;
+      int barva = 
+      int.Parse(Heart.MatColo[SelListBox].ToString());
+      Color barev = Color.FromArgb(-barva);            
+      string lamda = Heart.MatLamb[SelListBox].ToString();
+      string mater = Heart.MatName[SelListBox].ToString();
+
+      PopisekLam.BackColor = barev;
+      PopisekLam1.BackColor = barev;
+      PopisekMat.BackColor = barev;  
+      PopisekMat1.BackColor = barev;  
+      PopisekMat1.Text = mater;
+      PopisekLam1.Text = 
+      "λ = " + lamda +" [W/(m K)]";
+      AktualVyber();
+      }
+      private void KlikRadio(object sender, System.EventArgs e)
+      {
+      // The three radio buttons choose which group is visible, and AktualVyber then records the
+      // choice.
+      if (RadioButton1.Checked)
+        {
+        GroupBox5.Show();
+        GroupBox4.Hide();  
+        GroupBox3.Hide();
+        }
+      if (RadioButton2.Checked)
+        {
+        GroupBox5.Hide();
+        GroupBox4.Show(); 
+        GroupBox3.Hide();
+        }
+      if (RadioButton3.Checked)
+        {
+        GroupBox5.Hide();
+        GroupBox4.Hide();
+        GroupBox3.Show();
+        }
+      AktualVyber();
+      }
+      private void KlikNum(object sender, System.EventArgs e)
+      {
+      AktualVyber();
+      }
+      private void KlikRozmNum(object sender, System.EventArgs e)
+      {
+      AktualVyber();
+      // A raster size change also redraws the raster straight away, unlike the other inputs.
+      Screen.Akce.DrawRastrRozm();  
+      }
+      private void KlavRozmNum(object sender, KeyEventArgs e)
+      {
+      AktualVyber();   
+      }
+      private void StartOkno(object sender, System.EventArgs e)
+      {        
+      // Groups are created in reverse order of display because controls docked to the top stack up
+      // in reverse order of adding.
+      Group5();
+      Group4();
+      Group3();
+      Group2();
+    
+      // The tool panel starts in material mode, so only the material group stays visible.
+      GroupBox3.Hide();  
+      GroupBox4.Hide(); 
+      // Selecting the first item raises KlikList, which fills in the material labels and the
+      // current selection state.
+      ListBox1.SelectedIndex = 0;
+
+      this.Height = NastavVyska;
+      // ToolPanel tells other code the panel is open, and CloseOkno clears it again.
+      ToolPanel = true;
+      }
+      private void CloseOkno(object sender, System.EventArgs e)
+      {
+      ToolPanel = false;   
+      }
+      //-----------------------------------------------
+      }
+    #endregion
+    #region Dotaz na velikost použité mřížky
+    public class DotazOkno : Form
+      {
+      public static int RozmRastr = 1;
+      NumericUpDown UpDown_01;
+      public static void Start()
+      {
+      MakeOkno(); 
+      }
+      private static void MakeOkno()
+      {
+      DotazOkno Okno = new DotazOkno();
+      Okno.Text = Firma;
+      Okno.Width = 300;
+      Okno.Height = 120;
+      Okno.BackColor = Color.LightGray;
+      Okno.StartPosition = FormStartPosition.CenterScreen;
+      Okno.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+      Okno.Load += new System.EventHandler(Okno.StartOkno);
+      // The dialog is shown modelessly, so Start returns before the user chooses OK or Cancel.
+      Okno.Show();
+      }
+      private void StartOkno(object sender, System.EventArgs e)
+      {
+      Group1(); 
+      }
+      private void Group1()
+      {
+      Button Button01 = new Button();
+      Button01.BackColor = Color.LightGray;
+      Button01.Dock = DockStyle.Bottom;
+      Button01.Text = "O.K.";
+      Button01.Click += new EventHandler(this.Button_01_Click);
+      this.Controls.Add(Button01);
+
+      Button Button02 = new Button(); 
+      Button02.BackColor = Color.LightGray;
+      Button02.Dock = DockStyle.Bottom;
+      Button02.Text = "Cancel";
+      Button02.Click += new EventHandler(this.Button_02_Click);
+      this.Controls.Add(Button02);
+            
+      UpDown_01 = new NumericUpDown();
+      UpDown_01.BorderStyle = BorderStyle.None;
+      UpDown_01.BackColor = Color.LightGray;
+      UpDown_01.Dock = DockStyle.Top;
+      UpDown_01.TextAlign = HorizontalAlignment.Center;
+      UpDown_01.Maximum = 50;
+      UpDown_01.Minimum = 1;
+      UpDown_01.Value = 1;
+      UpDown_01.ValueChanged += new EventHandler(this.UpDown_01_Value);
+      this.Controls.Add(UpDown_01);
+ 
+      Label Label01 = new Label();
+      Label01.BackColor = Color.LightGray;
+      Label01.Dock = DockStyle.Top;
+      Label01.TextAlign = ContentAlignment.MiddleLeft;
+      Label01.Text = "Rozměr buňky v rastru:";
+      this.Controls.Add(Label01);
+      }
+      private void DotazLoad()
+      {
+      // Values from 1 to 50 come from the control; the Maximum and Minimum limits keep it in that
+      // range.
+      RozmRastr = (int) UpDown_01.Value;
+      }
+      private void Button_01_Click(object sender, EventArgs e)
+      {
+      DotazLoad();
+      // RozmRastr must be stored before the export starts, because the export reads the static
+      // value.
+      Heart.ProjektExpBmp();
+      this.Close();
+      }
+      private void Button_02_Click(object sender, EventArgs e)
+      {
+      this.Close();
+      }
+      private void UpDown_01_Value(object sender, EventArgs e)
+      {
+      DotazLoad();
+      }
+      }
+    #endregion
+    #region Dialog na změny
+    public partial class OknoZmen : Form
+      {
+      /// <summary>
+      /// These controls are static and shared, so opening another dialog replaces the references
+      /// held for the one before.
+      /// </summary>
+      static GroupBox Group01, Group02, Group03, Group04,
+      Group05, Group06;
+      static NumericUpDown Temp01, Alfa01, Zdroj01;
+      static ListBox ListBox01, ListBox02;
+      static TextBox TextBox01;
+      static Button Button01, Button02, Button03, Button04, 
+      Button05, Button06, Button07;
+      static Label Label01, Label02, Label03, Label04,
+      Label05, Label06, Label07, Label08, Label09, Label10,
+      Label11, Label12, Label13, Label14, Label15;
+      static string Akce; 
+      //-----------------------------------------------
+      static byte Tip;
+      //-----------------------------------------------
+      public static void Show(byte Typ)
+      {   
+      // Tip is static and is read later in Group1 from the Load handler, so it must be set before
+      // the form is created.
+      Tip = Typ;
+      // MemP is cleared first so that opening the dialog again does not add the same views twice.
+      MemP.Clear(); 
+      try 
+        {
+        using (StreamReader sr = 
+        new StreamReader(Heart.Dict + "\\View.dll"))
+          {     
+          string line;
+          while ((line = sr.ReadLine()) != null) 
+          MemP.Add(line);
+          } 
+        }
+      catch{}
+      // Each saved view takes five lines of the file, so the view count is the line count divided
+      // by five and any leftover lines are ignored; for example 12 lines give 2 views.
+      NumView = MemP.Count/5;
+      if (Typ == 0) Akce = "Stávající materiál:";
+      if (Typ == 1) Akce = "Stávající okrajová podmínka:";
+      if (Typ == 2) Akce = "Stávající vnitřní zdroj:";
+      if (Typ == 3) Akce = "Tepelný tok přes:";
+      if (Typ == 4) Akce = "Přednastavené pohledy:";
+      OknoMake();
+      }
+      private static void OknoMake()
+      {
+      OknoZmen Okno = new OknoZmen();
+      Okno.Text = Firma;
+      Okno.Width = 600;
+      Okno.Height = 400;
+      Okno.StartPosition = FormStartPosition.CenterScreen;
+      Okno.Load += new System.EventHandler(Okno.StartOkno);
+      Okno.Closed += new System.EventHandler(Okno.CloseOkno);
+      Okno.Show();
+      Okno.Activate();
+      }
+      private void StartOkno(object sender, System.EventArgs e)
+      {
+      Group1(); 
+      }
+      private void CloseOkno(object sender, System.EventArgs e)
+      {
+      // Closing the dialog asks for a redraw so that any changes made here show up in the model.
+      Heart.ReDraw = true;     
+      }
+      //-----------------------------------------------
+      private void Group1()
+      {       
+      ListBox01 = new ListBox();
+      ListBox01.Dock = DockStyle.Fill;
+      ListBox01.Click += new EventHandler(this.ListBox_Click);
+      //----------------------------------------------- 
+      MemA.Clear(); 
+      MemT.Clear(); 
+      MemZ.Clear();
+      //-----------------------------------------------
+      if (Tip == 0) //------------ materiál ------------
+        { 
+        Group2();
+        // The whole 256 by 256 grid is scanned and each material name is added only the first time
+        // it appears.
+        for (int x=0; x<256; x++)
+        for (int y=0; y<256; y++)   
+          {
+          if (Jadro.PoleMater[x,y]!=0) 
+            {  
+            int n = Jadro.PoleMater[x,y];
+            // Material codes in PoleMater are one-based with 0 meaning empty, so code n maps to
+            // MatName[n-1].
+            String mater = Heart.MatName[n-1].ToString();
+            int k = ListBox01.Items.IndexOf(mater);
+            if (k<0) ListBox01.Items.Add(mater);
+            } 
+          }   
+        }
+      //-----------------------------------------------
+      if (Tip == 1) //------------ okrajové podmínky ----
+        {
+        Group3();    
+        for (int x=0; x<256; x++)
+        for (int y=0; y<256; y++)
+          {
+          // Only cells with a nonzero boundary temperature are taken as boundary cells; the alpha
+          // value is read only for those cells.
+          if(Jadro.PoleOkrTe[x,y] != 0) 
+            {    
+            float ff = Jadro.PoleOkrTe[x,y];
+            float fa = Jadro.PoleOkrAl[x,y];
+            // Boundary temperatures are held in kelvin and shown in degrees Celsius; for example a
+            // stored 293.15 is listed as t = 20 [°C].
+            string kk = "t = " + (ff - 273.15f).ToString() + " [°C] / α = "
+                              + fa.ToString() + " [W/(m² K)]";
+            // Each distinct temperature and alpha pair is listed once; the display string is the
+            // key for that check, so pairs that format the same text count as duplicates.
+            int k = ListBox01.Items.IndexOf(kk);
+            if (k<0) 
+              {
+              // MemA and MemT are filled only alongside new list items, so index i in both matches
+              // list row i.
+              ListBox01.Items.Add(kk);
+              MemA.Add(fa);
+              MemT.Add(ff);  
+              }
+            }
+          }
+        }
+      //-----------------------------------------------
+      if (Tip == 2) //------------ vnitřní zdroje -------
+        {
+        Group4();
+        for (int x=0; x<256; x++)
+        for (int y=0; y<256; y++)
+          {
+          // A zero source strength means no source in that cell and is skipped, so a source set to
+          // 0 never shows up in the list.
+          if(Jadro.PoleZdroj[x,y] != 0) 
+            {    
+            float ff = Jadro.PoleZdroj[x,y];
+            string kk = "q = " + ff.ToString() + " [W]";
+            int k = ListBox01.Items.IndexOf(kk);
+            if (k<0) 
+              {
+              ListBox01.Items.Add(kk);
+              MemZ.Add(ff);  
+              }
+            }
+          }
+        }
+      //-----------------------------------------------
+      if (Tip == 3) // ---------- hodnocené tepelné toky-
+        {     
+        Group5();    
+        for (int z=0; z<Heart.MemT.Count; z++)
+          {  
+          string Okr = 
+          (float.Parse(Heart.MemT[z].ToString()) - 273.15f).ToString();  
+          string Alf = 
+          Heart.MemA[z].ToString();  
+          String Vypis =  
+          "Okr podm. t = " + Okr + " [°C] / α = " + Alf 
+                           + " [W/(m² K)]";
+          ListBox01.Items.Add(Vypis);  
+          }
+        for (int z=0; z<Heart.MemY.Count; z++)
+          {  
+          string Zdr = 
+          (Heart.MemY[z].ToString());     
+          String Vypis = "Vnit. zdroj q = " + Zdr + " [W]";
+          ListBox01.Items.Add(Vypis);  
+          }
+        }
+        //-----------------------------------------------
+      if (Tip == 4) // --------- pohledy ----------------
+        {     
+        Group6();       
+        int a = MemP.Count/5;    
+        for (int z=0; z<a; z++)
+          {  
+          // The first of each view's five lines is its name.
+          ListBox01.Items.Add(MemP[z*5].ToString());  
+          }
+        TextBox01.Text = "Pohled " + NumView.ToString();
+        }  
+        //----------------------------------------------- 
+      Group01 = new GroupBox();
+      Group01.Dock = DockStyle.Left;
+      Group01.Width = 275;
+      Group01.Text = Akce;
+      Group01.Controls.Add(ListBox01);
+      this.Controls.Add(Group01);
+      }
+      //-----------------------------------------------
+      private void Group2()
+      {
+      Button01 = new Button();
+      Button01.Dock = DockStyle.Bottom;
+      Button01.Height = 30;
+      Button01.Text = "Změnit";
+      Button01.Click += new EventHandler(this.Button01_Click);
+    
+      ListBox02 = new ListBox();
+      ListBox02.Dock = DockStyle.Fill;
+  
+      for (int i=0; i<Heart.MatName.Count; i++)
+      ListBox02.Items.Add(Heart.MatName[i].ToString()); 
+
+      Group02 = new GroupBox();
+      Group02.Dock = DockStyle.Fill;
+      Group02.Width = 200;
+      Group02.Text = "Nový materiál:";
+      Group02.Controls.Add(ListBox02);
+      Group02.Controls.Add(Button01);
+      this.Controls.Add(Group02);
+      }
+      private void Group3()
+      {
+      Button02 = new Button();
+      Button02.Dock = DockStyle.Bottom;
+      Button02.Height = 30;
+      Button02.Text = "Změnit";
+      Button02.Click += new EventHandler(this.Button02_Click);
+            
+      Label01 = new Label();
+      Label01.Dock = DockStyle.Top;
+      Label01.BackColor = Color.Orange;
+      Label01.Text = "Teplota okrajové podmínky t [°C]";
+            
+      Temp01 = new NumericUpDown();
+      Temp01.BorderStyle = BorderStyle.None;
+      Temp01.BackColor = Color.Orange;
+      Temp01.Dock = DockStyle.Top;
+      Temp01.TextAlign = HorizontalAlignment.Center;
+      Temp01.DecimalPlaces = 2;
+      Temp01.Maximum = 999;
+      Temp01.Minimum = -273;
+      Temp01.Value = 20;
+                  
+      Label02 = new Label();
+      Label02.Dock = DockStyle.Top;
+      Label02.BackColor = Color.LightGreen;
+      Label02.Text = "Souč. přestupu tepla α [W/(m² K)]";
+            
+      Alfa01 = new NumericUpDown();
+      Alfa01.BorderStyle = BorderStyle.None;
+      Alfa01.BackColor = Color.LightGreen;
+      Alfa01.Dock = DockStyle.Top;
+      Alfa01.TextAlign = HorizontalAlignment.Center;
+      Alfa01.DecimalPlaces = 2;
+      Alfa01.Maximum = 9999;
+      Alfa01.Minimum = 1;
+      Alfa01.Value = 8;
+            
+      Group03 = new GroupBox();
+      Group03.Dock = DockStyle.Fill;
+      Group03.Width = 200;
+      Group03.Text = "Nové okrajové podmínky:";
+      Group03.Controls.Add(Alfa01);
+      Group03.Controls.Add(Label02);
+      Group03.Controls.Add(Temp01);
+      Group03.Controls.Add(Label01);
+      Group03.Controls.Add(Button02);
+      this.Controls.Add(Group03);
+      }
+      private void Group4()
+      {
+      Button03 = new Button();
+      Button03.Dock = DockStyle.Bottom;
+      Button03.Height = 30;
+      Button03.Text = "Změnit";
+      Button03.Click += new EventHandler(this.Button03_Click); 
+      
+      Label03 = new Label();
+      Label03.Dock = DockStyle.Top;
+      Label03.BackColor = Color.Silver;
+      Label03.Text = "Výkon vnitřního zdroje tepla q [W]";
+      
+      Zdroj01 = new NumericUpDown();
+      Zdroj01.BorderStyle = BorderStyle.None;
+      Zdroj01.BackColor = Color.Silver;
+      Zdroj01.Dock = DockStyle.Top;
+      Zdroj01.TextAlign = HorizontalAlignment.Center;
+      Zdroj01.DecimalPlaces = 2;
+      Zdroj01.Maximum = 999;
+      // A negative value is allowed, so a source can also remove heat.
+      Zdroj01.Minimum = -999;
+      Zdroj01.Value = 10;
+     
+      Group04 = new GroupBox();
+      Group04.Dock = DockStyle.Fill;
+      Group04.Width = 200;
+      Group04.Text = "Nový vnitřní zdroj:";
+      Group04.Controls.Add(Zdroj01);
+      Group04.Controls.Add(Label03);
+      Group04.Controls.Add(Button03);
+      this.Controls.Add(Group04);
+      }
+      }
+    #endregion    
+ }
+}      
