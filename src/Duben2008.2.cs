@@ -554,6 +554,7 @@ namespace CalA {
 					TepOkno.TepMin = MIN - 273.15F;
 					// 1021 steps makes BarvaNas 1, so the full colour range is used.
 					TepOkno.TepKrok = 1021;
+					Screen.MinTep = MIN;
 					Screen.NejMin = MIN - 273.15F;
 					Screen.NejMax = MAX - 273.15F;
 				}

@@ -4,7 +4,6 @@ using System.Drawing;
 
 namespace CalA {
     public partial class Duben2008 { public partial class TepOkno : Form {
-        private NumericUpDown UpDown_Max, UpDown_Min, UpDown_Krok;
         public static void Start() { MakeOkno(); }
         private static void MakeOkno() {
             TepOkno okno = new TepOkno();

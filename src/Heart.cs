@@ -23,9 +23,8 @@ namespace CalA
                 sfdOdmítání.Filter = "Projekty|*.dat|Všechny soubory|*.*";
                 sfdOdmítání.Title = "Uložit projekt...";
                 sfdOdmítání.FileName = FileNazev;
-                sfdOdmítání.ShowDialog();
-                // The file is written only when the dialog leaves a non-empty name.
-                if (sfdOdmítání.FileName != "")
+                // The file is written only when the dialog is confirmed with OK.
+                if (sfdOdmítání.ShowDialog() == DialogResult.OK)
                 {
                     DataSave(sfdOdmítání.FileName);
                 }
@@ -38,8 +37,7 @@ namespace CalA
                 // Drops the last four characters (for example ".dat") so the image gets the bare
                 // project name. FileNazev must be at least four characters long, or Remove throws.
                 sfdOdmítání.FileName = FileNazev.Remove(FileNazev.Length - 4, 4);
-                sfdOdmítání.ShowDialog();
-                if (sfdOdmítání.FileName != "")
+                if (sfdOdmítání.ShowDialog() == DialogResult.OK)
                 {
                     PicSave(sfdOdmítání.FileName);
                 }
@@ -55,8 +53,7 @@ namespace CalA
                 sfdOdmítání.Filter = "24-bit Bitmap (*.bmp)|*.bmp|Všechny soubory|*.*";
                 sfdOdmítání.Title = "Uložit obrázek...";
                 sfdOdmítání.FileName = FileNazev.Remove(FileNazev.Length - 4, 4);
-                sfdOdmítání.ShowDialog();
-                if (sfdOdmítání.FileName != "")
+                if (sfdOdmítání.ShowDialog() == DialogResult.OK)
                 {
                     ObrSave(sfdOdmítání.FileName);
                 }

@@ -50,8 +50,8 @@ namespace CalA
             /// </summary>
             public static void AktualRozm()
             {
-                rX = Convert.ToSingle(Duben2008.Tool.SelRozmX / Math.Pow(10, Duben2008.Tool.NastavMiru));
-                rY = Convert.ToSingle(Duben2008.Tool.SelRozmY / Math.Pow(10, Duben2008.Tool.NastavMiru));
+                rX = Convert.ToSingle((double)Duben2008.Tool.SelRozmX / Math.Pow(10, Duben2008.Tool.NastavMiru));
+                rY = Convert.ToSingle((double)Duben2008.Tool.SelRozmY / Math.Pow(10, Duben2008.Tool.NastavMiru));
             }
             #endregion
 
@@ -469,7 +469,7 @@ namespace CalA
             private static float[,] PoleAU = new float[256, 256];
             private static float[,] PoleAD = new float[256, 256];
             //-0-0-0-0-0------------------------//
-            private static float rX = Duben2008.Tool.SelRozmX, rY = Duben2008.Tool.SelRozmY;
+            private static float rX = (float)Duben2008.Tool.SelRozmX, rY = (float)Duben2008.Tool.SelRozmY;
             private static int PocetR = 0;
             private static double[,] Matice = new double[64517, 510];
             #endregion

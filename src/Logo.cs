@@ -38,7 +38,7 @@ namespace CalA
                 LPicBox.BackColor = Color.Black;
                 LPicBox.Dock = DockStyle.Fill;
                 LPicBox.SizeMode = PictureBoxSizeMode.CenterImage;
-                Image LIma = Image.FromFile(Heart.Dict + "\\Mark.dll");
+                Image LIma = Image.FromFile(System.IO.Path.Combine(Heart.Dict, "Mark.dll"));
                 LPicBox.Image = LIma;
 
                 LForm = new Duben2008.Logo();

@@ -7,7 +7,7 @@ namespace CalA
 {
 	public partial class Duben2008
 	{
-		public class TepOkno: Form
+		public partial class TepOkno: Form
 		{
 			/// <summary>
 			/// These statics are shared by every dialog instance. They are written by TepLoad and
