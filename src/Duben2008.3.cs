@@ -491,6 +491,10 @@ public partial class Duben2008
 				MessageBox.Show("Chyba databáze materiálů!!", Duben2008.Firma, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				Application.Exit();
 			}
+			// A reopened panel loads the file again, so the lists start empty.
+			Duben2008.Heart.MatName.Clear();
+			Duben2008.Heart.MatLamb.Clear();
+			Duben2008.Heart.MatColo.Clear();
 			// Each line has the form colour/lambda/name; the colour is the text before the first
 			// slash.
 			for (int i = 0; i < lines.Count; ++i)

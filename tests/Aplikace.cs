@@ -30,6 +30,7 @@ namespace CalA.Tests
             System.Windows.Forms.Timer licence = null;
             Thread vlakno = new Thread(() =>
             {
+                Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
                 Duben2008.Okno okno = new Duben2008.Okno();
                 licence = Odpovidat(DialogResult.Yes, HlaskyStartu);
                 Application.Run(okno);
@@ -45,8 +46,11 @@ namespace CalA.Tests
 
         public static void Spust(Action krok) { Start(); Okno.Invoke(krok); }
 
-        /// <summary>Answers every message box that opens with the given result and records its text.</summary>
-        static System.Windows.Forms.Timer Odpovidat(DialogResult odpoved, List<string> hlasky)
+        /// <summary>
+        /// Answers every message box that opens with the given result and records its text; a file
+        /// dialog gets the given file name and its Open/Save button, or Cancel without one.
+        /// </summary>
+        static System.Windows.Forms.Timer Odpovidat(DialogResult odpoved, List<string> hlasky, string soubor = null)
         {
             System.Windows.Forms.Timer casovac = new System.Windows.Forms.Timer();
             casovac.Interval = 20;
@@ -58,20 +62,26 @@ namespace CalA.Tests
                         hlasky.Add((string)Pole(f, "msgbox_text"));
                         f.DialogResult = odpoved;
                     }
+                    else if (f.GetType().Name == "DialogForm")
+                    {
+                        object dialog = Pole(f, "owner");
+                        ((ComboBox)Pole(dialog, "fileNameComboBox")).Text = soubor;
+                        ((Button)Pole(dialog, soubor == null ? "cancelButton" : "openSaveButton")).PerformClick();
+                    }
             };
             casovac.Start();
             return casovac;
         }
 
-        /// <summary>Runs a step on the UI thread, answering its message boxes; returns their texts.</summary>
-        public static List<string> Hlasky(DialogResult odpoved, Action krok)
+        /// <summary>Runs a step on the UI thread, answering its dialogs; returns the message box texts.</summary>
+        public static List<string> Hlasky(DialogResult odpoved, Action krok, string soubor = null)
         {
             List<string> hlasky = new List<string>();
             Spust(() =>
             {
-                System.Windows.Forms.Timer casovac = Odpovidat(odpoved, hlasky);
-                krok();
-                casovac.Dispose();
+                System.Windows.Forms.Timer casovac = Odpovidat(odpoved, hlasky, soubor);
+                try { krok(); }
+                finally { casovac.Dispose(); }
             });
             return hlasky;
         }
