@@ -31,9 +31,8 @@ namespace CalA.Tests
             Thread vlakno = new Thread(() =>
             {
                 Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
-                Duben2008.Okno okno = new Duben2008.Okno();
                 licence = Odpovidat(DialogResult.Yes, HlaskyStartu);
-                Application.Run(okno);
+                Volej(typeof(Duben2008.Okno), "Main");
             });
             vlakno.IsBackground = true;
             vlakno.SetApartmentState(ApartmentState.STA);
@@ -48,7 +47,7 @@ namespace CalA.Tests
 
         /// <summary>
         /// Answers every message box that opens with the given result and records its text; a file
-        /// dialog gets the given file name and its Open/Save button, or Cancel without one.
+        /// dialog gets the given file name and its Open/Save button.
         /// </summary>
         static System.Windows.Forms.Timer Odpovidat(DialogResult odpoved, List<string> hlasky, string soubor = null)
         {
@@ -66,7 +65,7 @@ namespace CalA.Tests
                     {
                         object dialog = Pole(f, "owner");
                         ((ComboBox)Pole(dialog, "fileNameComboBox")).Text = soubor;
-                        ((Button)Pole(dialog, soubor == null ? "cancelButton" : "openSaveButton")).PerformClick();
+                        ((Button)Pole(dialog, "openSaveButton")).PerformClick();
                     }
             };
             casovac.Start();
