@@ -137,14 +137,20 @@ namespace CalA.Tests
             ((RadioButton)Pole(panel, "RadioButton" + rezim)).Checked = true;
         }
 
-        /// <summary>A mouse drag over the raster from cell (r1, c1) to cell (r2, c2), one-based.</summary>
+        /// <summary>The mouse at the centre of raster cell (r, c), one-based.</summary>
+        public static MouseEventArgs Mys(int r, int c, MouseButtons tlacitko = MouseButtons.Left)
+        {
+            int x = Duben2008.Screen.RastrPocaX + (c - 1) * Duben2008.Screen.RastrRozmX + Duben2008.Screen.RastrRozmX / 2;
+            int y = Duben2008.Screen.RastrPocaY + (r - 1) * Duben2008.Screen.RastrRozmY + Duben2008.Screen.RastrRozmY / 2;
+            return new MouseEventArgs(tlacitko, 1, x, y, 0);
+        }
+
+        /// <summary>A mouse drag over the raster from cell (r1, c1) to cell (r2, c2).</summary>
         public static void Tahni(int r1, int c1, int r2, int c2, MouseButtons tlacitko = MouseButtons.Left)
         {
-            Func<int, int, int> x = (r, c) => Duben2008.Screen.RastrPocaX + (c - 1) * Duben2008.Screen.RastrRozmX + Duben2008.Screen.RastrRozmX / 2;
-            Func<int, int, int> y = (r, c) => Duben2008.Screen.RastrPocaY + (r - 1) * Duben2008.Screen.RastrRozmY + Duben2008.Screen.RastrRozmY / 2;
-            Klik("PicBox_MouseDown", new MouseEventArgs(tlacitko, 1, x(r1, c1), y(r1, c1), 0));
-            Klik("PicBox_MouseMove", new MouseEventArgs(tlacitko, 0, x(r2, c2), y(r2, c2), 0));
-            Klik("PicBox_MouseUp", new MouseEventArgs(tlacitko, 1, x(r2, c2), y(r2, c2), 0));
+            Klik("PicBox_MouseDown", Mys(r1, c1, tlacitko));
+            Klik("PicBox_MouseMove", Mys(r2, c2, tlacitko));
+            Klik("PicBox_MouseUp", Mys(r2, c2, tlacitko));
         }
 
         /// <summary>

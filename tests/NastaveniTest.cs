@@ -12,13 +12,6 @@ namespace CalA.Tests
     {
         static string Radek(int cislo) { return ((StatusBarPanel)Pole(Okno, "statusBarPanel" + cislo)).Text; }
 
-        static void Mys(string handler, int r, int c)
-        {
-            int x = Duben2008.Screen.RastrPocaX + (c - 1) * Duben2008.Screen.RastrRozmX + 1;
-            int y = Duben2008.Screen.RastrPocaY + (r - 1) * Duben2008.Screen.RastrRozmY + 1;
-            Klik(handler, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
-        }
-
         [Fact]
         public void Rastr_RozmerAJednotkyMeniVypocetIMetry()
         {
@@ -103,21 +96,21 @@ namespace CalA.Tests
             {
                 Panel(3, q: 1);
                 Tahni(12, 11, 12, 11);
-                Mys("PicBox_MouseDown", 12, 10);
+                Klik("PicBox_MouseDown", Mys(12, 10));
                 Klik("PicBox_DoubleClick");
-                Mys("PicBox_MouseMove", 11, 12);
+                Klik("PicBox_MouseMove", Mys(11, 12));
                 Assert.Equal("X = 0.15 m / Y = 0.1 m", Radek(1));
-                Mys("PicBox_MouseMove", 12, 10);
+                Klik("PicBox_MouseMove", Mys(12, 10));
                 Assert.Equal(" Materiál: 1. Železobeton", Radek(2));
                 Assert.Equal(" λ = 1.58 W/(m K)", Radek(3));
-                Mys("PicBox_MouseMove", 12, 13);
+                Klik("PicBox_MouseMove", Mys(12, 13));
                 Assert.Equal(" t = -15°C", Radek(4));
                 Assert.Equal(" α = 23 W/(m² K)", Radek(5));
-                Mys("PicBox_MouseMove", 12, 11);
+                Klik("PicBox_MouseMove", Mys(12, 11));
                 Assert.Equal(" q = 1 W", Radek(6));
             });
             Vypocet();
-            Spust(() => Mys("PicBox_MouseMove", 12, 10));
+            Spust(() => Klik("PicBox_MouseMove", Mys(12, 10)));
             Assert.Equal(Duben2008.Jadro.PoleTeplo[12, 10] - 273.15, double.Parse(Radek(4).Replace(" t = ", "").Replace("°C", "")), 3);
         }
     }
