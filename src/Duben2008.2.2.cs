@@ -4,13 +4,13 @@ using System.Drawing;
 
 namespace CalA {
     public partial class Duben2008 { public class RastRozm : Form {
+        private RadioButton RadioButton1, RadioButton2, RadioButton3, RadioButton4;
+        private NumericUpDown UpDown_01, UpDown_02;
+        private Label Popisek_01, Popisek_02;
         /// <summary>
-        /// These fields are static, so opening a second window rebinds them to that window's
-        /// controls.
+        /// The sizes when the window opened, which Cancel restores.
         /// </summary>
-        private static RadioButton RadioButton1, RadioButton2, RadioButton3, RadioButton4;
-        private static NumericUpDown UpDown_01, UpDown_02;
-        private static Label Popisek_01, Popisek_02;
+        private decimal StaryRozmX = Tool.SelRozmX, StaryRozmY = Tool.SelRozmY;
         public static void Start() { MakeOkno(); }
         /// <summary>
         /// The window is modeless (Show). The controls are built in Load, not in the constructor.
@@ -138,15 +138,19 @@ namespace CalA {
             Controls.Add(m_Group);
         }
         /// <summary>
-        /// Stores both sizes in Tool. Cancel only closes the window, although the ValueChanged
-        /// handlers have already written to Tool while the values were being edited.
+        /// Stores both sizes in Tool. The ValueChanged handlers have already written to Tool and
+        /// Screen while the values were being edited, so Cancel sets the old sizes back.
         /// </summary>
         private void Button_01_Click(object sender, EventArgs e) {
             Tool.SelRozmX = UpDown_02.Value;
             Tool.SelRozmY = UpDown_01.Value;
             Close();
         }
-        private void Button_02_Click(object sender, EventArgs e) { Close(); }
+        private void Button_02_Click(object sender, EventArgs e) {
+            UpDown_01.Value = StaryRozmY;
+            UpDown_02.Value = StaryRozmX;
+            Close();
+        }
         private void UpDown_Value1(object sender, System.EventArgs e) {
             Tool.SelRozmY = UpDown_01.Value;
             Screen.RastrRozmY = (int)(Tool.SelRozmY);

@@ -410,10 +410,8 @@ namespace CalA {
 						Screen.RastrRozmX = (int)(10 * Pomer);
 						Screen.RastrRozmY = 10;
 					} else {
-						Pomer = poX / poY;
+						Pomer = poY / poX;
 						Screen.RastrRozmX = 10;
-						// Here Pomer is below 1, so RastrRozmY drops under 10 and can reach 0 when
-						// the X side is under a tenth of Y.
 						Screen.RastrRozmY = (int)(10 * Pomer);
 					}
 					if (poX == poY) {
@@ -527,9 +525,13 @@ namespace CalA {
 						System.Drawing.Color barva = System.Drawing.Color.FromArgb(BarevnaSkala(102 * Radek));
 						System.Drawing.Pen pero = new System.Drawing.Pen(barva, 20);
 						Screen.Gr.DrawLine(pero, X, Y + Radek * 20, X + 20, Y + Radek * 20);
+						pero.Dispose();
 						System.Drawing.Point Souradnice1 = new System.Drawing.Point(X + 25, Y + Radek * 20 - 10);
 						Screen.Gr.DrawString(Text + "°C", Pismo, BrushText2, Souradnice1);
 					}
+					Pismo.Dispose();
+					BrushText.Dispose();
+					BrushText2.Dispose();
 				}
 				/// <summary>
 				/// Zero cells in PoleAli are empty, so they are skipped for the minimum. The
@@ -674,6 +676,7 @@ namespace CalA {
 					for (int Sloupec = 0; Sloupec < 255; Sloupec++) {
 						Screen.Gr.DrawLine(pero, Screen.RastrPocaX + Sloupec * Screen.RastrRozmX, Screen.RastrPocaY, Screen.RastrPocaX + Sloupec * Screen.RastrRozmX, Screen.RastrPocaY + Screen.RastrRozmY * 254);
 					}
+					pero.Dispose();
 				}
 				private static void DrawBunky()
 				{
@@ -731,6 +734,7 @@ namespace CalA {
 											System.Drawing.Point posun = new System.Drawing.Point(PosunX + (SloupecO - 1) * (Screen.RastrRozmX / 9), PosunY + (RadekO - 1) * (Screen.RastrRozmY / 9));
 											System.Drawing.Rectangle ctverec = new System.Drawing.Rectangle(posun, velikost);
 											Screen.Gr.FillRectangle(bru, ctverec);
+											bru.Dispose();
 										}
 									}
 								}
@@ -746,6 +750,7 @@ namespace CalA {
 									System.Drawing.Size velikost = new System.Drawing.Size(Screen.RastrRozmX, Screen.RastrRozmY);
 									System.Drawing.Rectangle ctverec = new System.Drawing.Rectangle(posun, velikost);
 									Screen.Gr.FillRectangle(bru, ctverec);
+									bru.Dispose();
 								}
 							}
 						}

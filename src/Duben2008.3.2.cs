@@ -22,8 +22,8 @@ namespace CalA {
         /// </summary>
         private void StartOkno(object sender, EventArgs e) {
             Group1();
-            UpDown_Max.Value = (decimal)(float)TepMax;
             UpDown_Min.Value = (decimal)(float)TepMin;
+            UpDown_Max.Value = (decimal)(float)TepMax;
             UpDown_Krok.Value = (decimal)(float)TepKrok;
         }
         /// <summary>

@@ -85,6 +85,10 @@ public partial class Duben2008
 									color = Color.Green;
 								Brush alfaBrush = new SolidBrush(color);
 								Duben2008.Screen.Gr.DrawString(alfa.ToString(), font, alfaBrush, (PointF) alfaPoint);
+								backBrush.Dispose();
+								font.Dispose();
+								tempBrush.Dispose();
+								alfaBrush.Dispose();
 							}
 							else
 							{
@@ -103,6 +107,7 @@ public partial class Duben2008
 								                             Duben2008.Screen.RastrPocaX + (col - 1) *
 								                                 Duben2008.Screen.RastrRozmX,
 								                             Duben2008.Screen.RastrPocaY + row * Duben2008.Screen.RastrRozmY);
+								pen.Dispose();
 							} //2-
 						} //if2-
 					} //for2-
@@ -156,6 +161,9 @@ public partial class Duben2008
 								                      Duben2008.Screen.RastrPocaY + Duben2008.Screen.RastrRozmY / 2 - fontSize +
 								                          (row - 1) * Duben2008.Screen.RastrRozmY);
 								Duben2008.Screen.Gr.DrawString(" " + vykon.ToString() + "W", font, textBrush, (PointF) textPoint);
+								font.Dispose();
+								backBrush.Dispose();
+								textBrush.Dispose();
 							}
 							else
 							{ //3
@@ -175,6 +183,7 @@ public partial class Duben2008
 								                             Duben2008.Screen.RastrPocaX + (col - 1) *
 								                                 Duben2008.Screen.RastrRozmX,
 								                             Duben2008.Screen.RastrPocaY + row * Duben2008.Screen.RastrRozmY);
+								pen.Dispose();
 							} //3-
 						} //if_2-
 					} //for_2-
@@ -198,6 +207,7 @@ public partial class Duben2008
 				Rectangle mark = new Rectangle(corner, markSize);
 				Brush brush = new SolidBrush(Color.Blue);
 				Duben2008.Screen.Gr.FillEllipse(brush, mark);
+				brush.Dispose();
 			} //kresleni_pocatek
 
 			private static void DrawOsy()
@@ -230,6 +240,11 @@ public partial class Duben2008
 				for (int i = 1; i < 5; ++i)
 					Duben2008.Screen.Gr.DrawLine(bluePen, x0 + i, y0 - 37, x0 + i, y0 - 50 + 3 * i);
 				Duben2008.Screen.Gr.DrawString("Osa Y", font, blueBrush, (float) (x0 - 16), (float) (y0 - 70));
+				font.Dispose();
+				redPen.Dispose();
+				darkRedPen.Dispose();
+				bluePen.Dispose();
+				darkBluePen.Dispose();
 			} //kresleni_osy
 
 			/// <summary>
@@ -290,6 +305,10 @@ public partial class Duben2008
 					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 11 * dirX, Y + 8 * dirY, X + 11 * dirX, Y + 8 * dirY);
 					Duben2008.Screen.Gr.DrawLine(arrowPen, X + 5 * dirX, Y + 8 * dirY, X + 11 * dirX, Y + 8 * dirY);
 				}
+				arrowPen.Dispose();
+				darkPen.Dispose();
+				grayPen.Dispose();
+				whitePen.Dispose();
 			}
 
 			private static void TepTok()
@@ -400,6 +419,7 @@ public partial class Duben2008
 								// triangle.
 								Duben2008.Screen.Gr.DrawLine(pen, centerX + baseY, centerY + baseX, centerX + tipX, centerY - tipY);
 								Duben2008.Screen.Gr.DrawLine(pen, centerX - baseY, centerY - baseX, centerX + tipX, centerY - tipY);
+								pen.Dispose();
 							} //if_zahlas
 						} //if_sct2
 					} //for_sct2

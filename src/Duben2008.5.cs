@@ -308,7 +308,7 @@ namespace CalA {
         /// MemQ.Count) and then the internal sources, so source i is at i − MemQ.Count.
         /// </summary>
         private void ListBox_Click(object sender, EventArgs e) {
-            if (Tip == 3 && ListBox01.Items.Count > 0) {
+            if (Tip == 3 && ListBox01.SelectedIndex >= 0) {
                 int i = ListBox01.SelectedIndex;
                 string txt;
                 if (i < Heart.MemQ.Count) txt = "přes okrajovou podmínku:";

@@ -64,6 +64,7 @@ namespace CalA
                 if (LForm.Opacity == 0.01)
                 {
                     LTimer.Enabled = false;
+                    LPicBox.Image.Dispose();
                     LForm.Close();
                     Heart.RePaint = true;
                 }

@@ -197,8 +197,8 @@ namespace CalA
                     int MaY = Duben2008.Screen.MysMoveY;
                     if (ZoomNaStred == bAno & Zvetsit == false)
                     {
-                        MaX = Duben2008.Screen.ObrazWidth / 2 - Duben2008.Screen.ObrazLeft;
-                        MaY = Duben2008.Screen.ObrazHeight / 2 - Duben2008.Screen.ObrazTop;
+                        MaX = Duben2008.Screen.ObrazWidth / 2;
+                        MaY = Duben2008.Screen.ObrazHeight / 2;
                     }
 
                     float Moch;

@@ -68,9 +68,9 @@ namespace CalA
 					UpDown_Min.BackColor = Color.LightBlue;
 					UpDown_Min.Dock =DockStyle.Top;
 					UpDown_Min.TextAlign = HorizontalAlignment.Center;
-					// A lower limit of -273 °C sits near absolute zero. The Maximum is left at the
-					// NumericUpDown default of 100.
+					// The limits -273 °C and 999 °C are those of the boundary temperature input.
 					UpDown_Min.Minimum = -273M;
+					UpDown_Min.Maximum = 999M;
 					UpDown_Min.Value = 1M;
 					UpDown_Min.DecimalPlaces = 2;
 					UpDown_Min.ValueChanged +=new EventHandler(UpDown_Max_Value);
@@ -87,6 +87,7 @@ namespace CalA
 					UpDown_Max.Dock =DockStyle.Top;
 					UpDown_Max.TextAlign = HorizontalAlignment.Center;
 					UpDown_Max.Minimum = 1M;
+					UpDown_Max.Maximum = 999M;
 					UpDown_Max.Value = 1M;
 					UpDown_Max.DecimalPlaces = 2;
 					UpDown_Max.ValueChanged +=new EventHandler(UpDown_Max_Value);
@@ -128,9 +129,10 @@ namespace CalA
 			{
 				Screen.Grafika.TepMinMax();
 				// Each assigned value must lie within that control's Minimum and Maximum, or
-				// NumericUpDown throws ArgumentOutOfRangeException.
-				UpDown_Max.Value = (decimal) TepMax;
+				// NumericUpDown throws ArgumentOutOfRangeException. The minimum goes first, because
+				// it sets the Minimum of the maximum control.
 				UpDown_Min.Value = (decimal) TepMin;
+				UpDown_Max.Value = (decimal) TepMax;
 				UpDown_Krok.Value = (decimal) TepKrok;
 			}
 

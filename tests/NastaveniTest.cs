@@ -12,6 +12,9 @@ namespace CalA.Tests
     {
         static string Radek(int cislo) { return ((StatusBarPanel)Pole(Okno, "statusBarPanel" + cislo)).Text; }
 
+        /// <summary>The Y and X size controls of a raster size window, in the order it adds them.</summary>
+        static NumericUpDown[] Rozmery(Form okno) { return okno.Controls.OfType<NumericUpDown>().ToArray(); }
+
         [Fact]
         public void Rastr_RozmerAJednotkyMeniVypocetIMetry()
         {
@@ -20,9 +23,18 @@ namespace CalA.Tests
             {
                 Klik("MainMiry_Click");
                 Duben2008.RastRozm okno = Otevreny<Duben2008.RastRozm>();
-                ((RadioButton)Pole(typeof(Duben2008.RastRozm), "RadioButton4")).Checked = true;
-                ((NumericUpDown)Pole(typeof(Duben2008.RastRozm), "UpDown_02")).Value = 8;
-                ((NumericUpDown)Pole(typeof(Duben2008.RastRozm), "UpDown_01")).Value = 4;
+                // A second window over the first, changed and cancelled
+                Klik("MainMiry_Click");
+                Duben2008.RastRozm druhe = Otevreny<Duben2008.RastRozm>();
+                Rozmery(druhe)[1].Value = 3;
+                Assert.Equal(3, Duben2008.Screen.RastrRozmX);
+                Volej(druhe, "Button_02_Click", null, EventArgs.Empty);
+                Assert.Equal(5m, Duben2008.Tool.SelRozmX);
+                Assert.Equal(5, Duben2008.Screen.RastrRozmX);
+
+                okno.Controls.OfType<GroupBox>().Single().Controls.OfType<RadioButton>().Single(r => r.Text.StartsWith("[mm]")).Checked = true;
+                Rozmery(okno)[1].Value = 8;
+                Rozmery(okno)[0].Value = 4;
                 Volej(okno, "Button_01_Click", null, EventArgs.Empty);
             });
             Assert.Equal("mm", Duben2008.Tool.NastavJedn);

@@ -58,13 +58,28 @@ namespace CalA.Tests
         [Fact]
         public void TepelneToky_ZdrojOdchaziOkrajiABilanceSedi()
         {
-            StenaSeZdrojem(10);
+            Novy();
+            Stena();
+            // The third condition has the temperature of the left one and the α of the right one.
+            Spust(() => { Panel(3, q: 10); Tahni(12, 11, 12, 11); Panel(2, t: 20, alfa: 23); Tahni(9, 10, 9, 12); });
+            Vypocet();
             Spust(() => Klik("MainTeT_Click"));
+            Assert.Equal(3, Duben2008.Heart.MemQ.Count);
             Assert.Equal(-10, Duben2008.Heart.MemQ.Cast<double>().Sum(), 3);
             Assert.Equal(new[] { 10.0 }, Duben2008.Heart.MemZ.Cast<double>());
             string chyba = ((Label)Pole(typeof(Duben2008.OknoZmen), "Label15")).Text;
             Assert.StartsWith("Chyba výpočtu ", chyba);
             Assert.InRange(double.Parse(chyba.Split(' ')[2]), -1e-3, 1e-3);
+
+            // A click on the list with nothing selected, then on the third condition
+            Spust(() =>
+            {
+                ListBox seznam = (ListBox)Pole(typeof(Duben2008.OknoZmen), "ListBox01");
+                Volej(seznam, "OnClick", EventArgs.Empty);
+                seznam.SelectedIndex = 2;
+                Volej(seznam, "OnClick", EventArgs.Empty);
+                Assert.Equal(string.Format("q = {0:F4} W", Duben2008.Heart.MemQ[2]), ((Label)Pole(typeof(Duben2008.OknoZmen), "Label14")).Text);
+            });
         }
 
         [Fact]
@@ -103,10 +118,22 @@ namespace CalA.Tests
             {
                 Duben2008.TepOkno.Start();
                 Duben2008.TepOkno okno = Otevreny<Duben2008.TepOkno>();
+                ((NumericUpDown)Pole(okno, "UpDown_Min")).Value = 50;
                 Volej(okno, "Button_03_Click", null, EventArgs.Empty);
                 Volej(okno, "Button_01_Click", null, EventArgs.Empty);
             });
             Assert.Equal(puvodni, Barvy());
+
+            // A field that reaches above 100 °C
+            Novy();
+            Stena(200, 20);
+            Vypocet();
+            Spust(() =>
+            {
+                Duben2008.TepOkno.Start();
+                Volej(Otevreny<Duben2008.TepOkno>(), "Button_01_Click", null, EventArgs.Empty);
+            });
+            Assert.InRange(Duben2008.TepOkno.TepMax, 100f, 200f);
         }
     }
 }
