@@ -91,11 +91,11 @@ namespace CalA
                             float tTePol = Jadro.PoleOkrTe[r, c];
                             float tAlPol = Jadro.PoleOkrAl[r, c];
                             int nIndex1 = MemT.IndexOf(tTePol);
-                            int nIndex2 = MemA.IndexOf(tAlPol);
-                            // The pair is added when either its temperature or its alpha is not
-                            // yet in its list, so MemT[i] and MemA[i] always belong to the same
-                            // cell.
-                            if (nIndex1 < 0 | nIndex2 < 0)
+                            // Looks on for an index where the alpha matches too, so the pair is
+                            // added when it is not yet recorded, and MemT[i] and MemA[i] always
+                            // belong to the same cell.
+                            while (nIndex1 >= 0 && !MemA[nIndex1].Equals(tAlPol)) { nIndex1 = MemT.IndexOf(tTePol, nIndex1 + 1); }
+                            if (nIndex1 < 0)
                             {
                                 MemT.Add(tTePol);
                                 MemA.Add(tAlPol);
@@ -138,13 +138,12 @@ namespace CalA
                             {
                                 float tTePol = float.Parse(MemT[t].ToString()); ;
                                 float tAlPol = float.Parse(MemA[t].ToString()); ;
-                                // Reads the four neighbours directly, so an ambient cell on the
-                                // outer row or column of the 256 grid would index outside the
-                                // array.
-                                float fLamL = Jadro.PoleLambd[r, c - 1]; float fLamP = Jadro.PoleLambd[r, c + 1];
-                                float fLamU = Jadro.PoleLambd[r - 1, c]; float fLamD = Jadro.PoleLambd[r + 1, c];
-                                float fTepL = Jadro.PoleTeplo[r, c - 1]; float fTepP = Jadro.PoleTeplo[r, c + 1];
-                                float fTepU = Jadro.PoleTeplo[r - 1, c]; float fTepD = Jadro.PoleTeplo[r + 1, c];
+                                // An ambient cell on the outer row or column of the 256 grid
+                                // has no neighbour outside it, and reads 0 there.
+                                float fLamL = c > 0 ? Jadro.PoleLambd[r, c - 1] : 0; float fLamP = c < 255 ? Jadro.PoleLambd[r, c + 1] : 0;
+                                float fLamU = r > 0 ? Jadro.PoleLambd[r - 1, c] : 0; float fLamD = r < 255 ? Jadro.PoleLambd[r + 1, c] : 0;
+                                float fTepL = c > 0 ? Jadro.PoleTeplo[r, c - 1] : 0; float fTepP = c < 255 ? Jadro.PoleTeplo[r, c + 1] : 0;
+                                float fTepU = r > 0 ? Jadro.PoleTeplo[r - 1, c] : 0; float fTepD = r < 255 ? Jadro.PoleTeplo[r + 1, c] : 0;
                                 // A neighbour with zero lambda is not material, so no flow crosses
                                 // that side.
                                 if (fLamL != 0)

@@ -164,14 +164,14 @@ namespace CalA
             /// <summary>
             /// Numbers the material cells 1, 2, 3… row by row. Number 0 stays reserved for "no
             /// cell", and PocetR is one more than the count, so the loops 1..PocetR-1 cover every
-            /// equation.
+            /// equation. Like the equations, the numbers skip the borders 0 and 255.
             /// </summary>
             private static void CislujPrvky()
             {
                 int Cislo = 0;
-                for (int r = 0; r < 256; r++)
+                for (int r = 1; r < 255; r++)
                 {
-                    for (int c = 0; c < 256; c++)
+                    for (int c = 1; c < 255; c++)
                     {
                         if (PoleMater[r, c] != 0)
                         {
@@ -448,6 +448,8 @@ namespace CalA
                 int KonecS = DateTime.Now.Second;
                 // Elapsed whole seconds, from the hour, minute and second parts of the clock.
                 float Doba = KonecS - StartS + 60 * (KonecM - StartM) + 3600 * (KonecH - StartH);
+                // A calculation that runs past midnight adds the day it crossed.
+                if (Doba < 0) { Doba = Doba + 86400; }
                 MessageBox.Show("Doba výpočtu " + Duben2008.Heart.SumaBunek().ToString() + " rovnic byla " + Doba.ToString() + " vteřin.", Duben2008.Firma, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             #endregion

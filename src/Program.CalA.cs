@@ -81,7 +81,7 @@ namespace CalA
                 // Zneplatneni predchozi krokove analyzy
                 Screen.Grafika.VysledkyDestroy();
                 Screen.RastrVystup = false;
-                Screen.RastrPoVystupu = true;
+                Screen.RastrPoVystupu = false;
                 // Zneprostupeni Menu POLE pri NEW
                 MainPole.Enabled = false;
                 MainPole.Checked = false;
@@ -912,6 +912,7 @@ namespace CalA
                             // Colours are stored as negated ARGB values, so they are negated again
                             // here; 0 means no colour and the cell is skipped.
                             BorCo = Color.FromArgb(-Jadro.PoleBarev[i, j]);
+                            BorTy.Dispose();
                             BorTy = new SolidBrush(BorCo);
 
                             // Index 1 is drawn at the image edge, so row and column 0 fall outside
@@ -962,10 +963,16 @@ namespace CalA
                         Gr.DrawLine(BarvaKolonecek, S1, R1 + 10 + (v * 20), S1 + 20, R1 + 10 + (v * 20));
                         Point PismoTeploty = new Point(S1 + 25, R1 + (v * 20));
                         Gr.DrawString(TeplotaStr.ToString() + "°C", NadpisKolonecek, BarvaPismaKolonecek, PismoTeploty);
+                        BarvaKolonecek.Dispose();
                         }
 
+                    NadpisKolonecek.Dispose();
+                    BarvaPismaKolonecek.Dispose();
                     }
                 Fig.Save(FileName);
+                BorTy.Dispose();
+                Gr.Dispose();
+                Fig.Dispose();
                 } //metoda PicSave
 
             /// <summary>
@@ -986,6 +993,9 @@ namespace CalA
                 Screen.Gr.FillRectangle(BorTy, B); //dany barevny rectangle
                 Screen.ScreenStart();
                 Fig.Save(FileName);
+                BorTy.Dispose();
+                Screen.Gr.Dispose();
+                Fig.Dispose();
                 } // metoda ObrSave
 
             } // Class - Heart

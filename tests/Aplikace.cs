@@ -47,7 +47,7 @@ namespace CalA.Tests
 
         /// <summary>
         /// Answers every message box that opens with the given result and records its text; a file
-        /// dialog gets the given file name and its Open/Save button.
+        /// dialog gets the given file name and its Open/Save button, or Cancel without a name.
         /// </summary>
         static System.Windows.Forms.Timer Odpovidat(DialogResult odpoved, List<string> hlasky, string soubor = null)
         {
@@ -65,7 +65,7 @@ namespace CalA.Tests
                     {
                         object dialog = Pole(f, "owner");
                         ((ComboBox)Pole(dialog, "fileNameComboBox")).Text = soubor;
-                        ((Button)Pole(dialog, "openSaveButton")).PerformClick();
+                        ((Button)Pole(dialog, soubor == null ? "cancelButton" : "openSaveButton")).PerformClick();
                     }
             };
             casovac.Start();

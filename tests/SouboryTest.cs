@@ -45,6 +45,16 @@ namespace CalA.Tests
             Assert.Equal(7m, Duben2008.Tool.SelRozmY);
             Assert.Equal(3, Duben2008.Tool.NastavMiru);
 
+            // Cancel in Save As and in both exports writes nothing.
+            string[] obsah = File.ReadAllLines(dat);
+            string obrazek = Docasny("cala-projekt");
+            Spust(() => { Panel(1); Tahni(20, 20, 20, 20); });
+            Hlasky(DialogResult.OK, () => Klik("MainSaveAs_Click"));
+            Hlasky(DialogResult.OK, () => Klik("MainObraz_Click"));
+            Hlasky(DialogResult.OK, () => { Klik("Main254_Click"); Volej(Otevreny<Duben2008.DotazOkno>(), "Button_01_Click", null, EventArgs.Empty); });
+            Assert.Equal(obsah, File.ReadAllLines(dat));
+            Assert.False(File.Exists(obrazek));
+
             File.WriteAllLines(dat, new[] { "0A:0B:2", "0A:0C|300" });
             Assert.Contains("Starý formát souboru", Hlasky(DialogResult.OK, () => Klik("MainOpen_Click"), dat).Single());
             Assert.Equal(1, Duben2008.Heart.SumaBunek());

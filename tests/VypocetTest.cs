@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using CalA;
 using Xunit;
 using static CalA.Tests.Aplikace;
@@ -33,6 +35,16 @@ namespace CalA.Tests
             }
             Duben2008.Heart.SumTepTok();
             Assert.Equal(new[] { Tok, -Tok }, Duben2008.Heart.MemQ.Cast<double>().OrderByDescending(q => q), new Tolerance(0.01));
+
+            // A project file may hold cells on the border rows, which drawing never reaches: a
+            // material cell in row 0, and a condition in row 0 above the row 1 wall.
+            string dat = Path.Combine(Path.GetTempPath(), "cala-okraj.dat");
+            File.WriteAllLines(dat, new[] { "552", "00:0A:1", "01:0A:1", "01:0B:1", "01:0C:1", "00:0C=293.15/8", "02:0A=258.15/23", "02:0B=258.15/23", "02:0C=258.15/23" });
+            Hlasky(DialogResult.OK, () => Klik("MainOpen_Click"), dat);
+            Vypocet();
+            for (int c = 10; c <= 12; c++) Assert.InRange(Duben2008.Jadro.PoleTeplo[1, c] - 273.15f, -15f, 20f);
+            Duben2008.Heart.SumTepTok();
+            Assert.Equal(0, Duben2008.Heart.MemQ.Cast<double>().Sum(), 3);
         }
 
         [Fact]
