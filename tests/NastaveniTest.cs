@@ -12,29 +12,26 @@ namespace CalA.Tests
     {
         static string Radek(int cislo) { return ((StatusBarPanel)Pole(Okno, "statusBarPanel" + cislo)).Text; }
 
-        /// <summary>The Y and X size controls of a raster size window, in the order it adds them.</summary>
-        static NumericUpDown[] Rozmery(Form okno) { return okno.Controls.OfType<NumericUpDown>().ToArray(); }
-
         [Fact]
         public void Rastr_RozmerAJednotkyMeniVypocetIMetry()
         {
             Novy();
             Spust(() =>
             {
+                // Changed, then cancelled
                 Klik("MainMiry_Click");
                 Duben2008.RastRozm okno = Otevreny<Duben2008.RastRozm>();
-                // A second window over the first, changed and cancelled
-                Klik("MainMiry_Click");
-                Duben2008.RastRozm druhe = Otevreny<Duben2008.RastRozm>();
-                Rozmery(druhe)[1].Value = 3;
+                ((NumericUpDown)Pole(okno, "UpDown_02")).Value = 3;
                 Assert.Equal(3, Duben2008.Screen.RastrRozmX);
-                Volej(druhe, "Button_02_Click", null, EventArgs.Empty);
+                Volej(okno, "Button_02_Click", null, EventArgs.Empty);
                 Assert.Equal(5m, Duben2008.Tool.SelRozmX);
                 Assert.Equal(5, Duben2008.Screen.RastrRozmX);
 
-                okno.Controls.OfType<GroupBox>().Single().Controls.OfType<RadioButton>().Single(r => r.Text.StartsWith("[mm]")).Checked = true;
-                Rozmery(okno)[1].Value = 8;
-                Rozmery(okno)[0].Value = 4;
+                Klik("MainMiry_Click");
+                okno = Otevreny<Duben2008.RastRozm>();
+                ((RadioButton)Pole(okno, "RadioButton4")).Checked = true;
+                ((NumericUpDown)Pole(okno, "UpDown_02")).Value = 8;
+                ((NumericUpDown)Pole(okno, "UpDown_01")).Value = 4;
                 Volej(okno, "Button_01_Click", null, EventArgs.Empty);
             });
             Assert.Equal("mm", Duben2008.Tool.NastavJedn);
