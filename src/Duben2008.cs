@@ -243,7 +243,7 @@ namespace CalA
 				// 
 				this.MainRas.Index = 0;
 				this.MainRas.Text = "&Rastr...";
-				this.MainRas.Click += new System.EventHandler(this.Main254_Click);
+				this.MainRas.Click += new System.EventHandler(this.MainRas_Click);
 				// 
 				// MainObraz
 				// 

@@ -19,27 +19,27 @@ namespace CalA
             /// </summary>
             public static void ProjektSaveAs()
             {
-                SaveFileDialog sfdOdmítání = new SaveFileDialog();
-                sfdOdmítání.Filter = "Projekty|*.dat|Všechny soubory|*.*";
-                sfdOdmítání.Title = "Uložit projekt...";
-                sfdOdmítání.FileName = FileNazev;
+                SaveFileDialog sfdUlozit = new SaveFileDialog();
+                sfdUlozit.Filter = "Projekty|*.dat|Všechny soubory|*.*";
+                sfdUlozit.Title = "Uložit projekt...";
+                sfdUlozit.FileName = FileNazev;
                 // The file is written only when the dialog is confirmed with OK.
-                if (sfdOdmítání.ShowDialog() == DialogResult.OK)
+                if (sfdUlozit.ShowDialog() == DialogResult.OK)
                 {
-                    DataSave(sfdOdmítání.FileName);
+                    DataSave(sfdUlozit.FileName);
                 }
             }
             public static void ProjektExpBmp()
             {
-                SaveFileDialog sfdOdmítání = new SaveFileDialog();
-                sfdOdmítání.Filter = "24-bit Bitmap (*.bmp)|*.bmp|Všechny soubory|*.*";
-                sfdOdmítání.Title = "Uložit obrázek...";
+                SaveFileDialog sfdUlozit = new SaveFileDialog();
+                sfdUlozit.Filter = "24-bit Bitmap (*.bmp)|*.bmp|Všechny soubory|*.*";
+                sfdUlozit.Title = "Uložit obrázek...";
                 // Drops the last four characters (for example ".dat") so the image gets the bare
                 // project name. FileNazev must be at least four characters long, or Remove throws.
-                sfdOdmítání.FileName = FileNazev.Remove(FileNazev.Length - 4, 4);
-                if (sfdOdmítání.ShowDialog() == DialogResult.OK)
+                sfdUlozit.FileName = FileNazev.Remove(FileNazev.Length - 4, 4);
+                if (sfdUlozit.ShowDialog() == DialogResult.OK)
                 {
-                    PicSave(sfdOdmítání.FileName);
+                    PicSave(sfdUlozit.FileName);
                 }
             }
 
@@ -49,13 +49,13 @@ namespace CalA
             /// </summary>
             public static void ProjektPrint()
             {
-                SaveFileDialog sfdOdmítání = new SaveFileDialog();
-                sfdOdmítání.Filter = "24-bit Bitmap (*.bmp)|*.bmp|Všechny soubory|*.*";
-                sfdOdmítání.Title = "Uložit obrázek...";
-                sfdOdmítání.FileName = FileNazev.Remove(FileNazev.Length - 4, 4);
-                if (sfdOdmítání.ShowDialog() == DialogResult.OK)
+                SaveFileDialog sfdUlozit = new SaveFileDialog();
+                sfdUlozit.Filter = "24-bit Bitmap (*.bmp)|*.bmp|Všechny soubory|*.*";
+                sfdUlozit.Title = "Uložit obrázek...";
+                sfdUlozit.FileName = FileNazev.Remove(FileNazev.Length - 4, 4);
+                if (sfdUlozit.ShowDialog() == DialogResult.OK)
                 {
-                    ObrSave(sfdOdmítání.FileName);
+                    ObrSave(sfdUlozit.FileName);
                 }
             }
 

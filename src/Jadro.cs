@@ -259,7 +259,7 @@ namespace CalA
             {
                 const int _mO = 0;
                 double mSUM;
-                int mAP, mAU, mAD, mBP, mBS;
+                int mAL, mAU, mAD, mAP, mBS;
                 float pAL, pAP, pAU, pAD, pOTL, pOTP, pOTU, pOTD, pIZM;
                 // 64517 rows = 254 × 254 interior cells + 1, matching the highest possible cell
                 // number plus row 0.
@@ -277,8 +277,8 @@ namespace CalA
                         mBS = PolePozic[r, c];
                         if (mBS != 0)
                         {
-                            mAP = PolePozic[r, c - 1];
-                            mBP = PolePozic[r, c + 1];
+                            mAL = PolePozic[r, c - 1];
+                            mAP = PolePozic[r, c + 1];
                             mAU = PolePozic[r - 1, c];
                             mAD = PolePozic[r + 1, c];
 
@@ -296,16 +296,16 @@ namespace CalA
                             mSUM = pAL + pAP + pAU + pAD;
                             // A side that has neither a cell nor an ambient adds nothing to the
                             // diagonal.
-                            if (mAP == 0 & pOTL == 0) { mSUM = mSUM - pAL; }
-                            if (mBP == 0 & pOTP == 0) { mSUM = mSUM - pAP; }
+                            if (mAL == 0 & pOTL == 0) { mSUM = mSUM - pAL; }
+                            if (mAP == 0 & pOTP == 0) { mSUM = mSUM - pAP; }
                             if (mAU == 0 & pOTU == 0) { mSUM = mSUM - pAU; }
                             if (mAD == 0 & pOTD == 0) { mSUM = mSUM - pAD; }
                             MaticeWrite(mSUM, mBS, mBS);
 
                             // Only numbered neighbours get an off-diagonal entry. Ambient sides go
                             // to the right-hand side instead.
-                            if (mAP != 0) { MaticeWrite(-pAL, mBS, mAP); }
-                            if (mBP != 0) { MaticeWrite(-pAP, mBS, mBP); }
+                            if (mAL != 0) { MaticeWrite(-pAL, mBS, mAL); }
+                            if (mAP != 0) { MaticeWrite(-pAP, mBS, mAP); }
                             if (mAU != 0) { MaticeWrite(-pAU, mBS, mAU); }
                             if (mAD != 0) { MaticeWrite(-pAD, mBS, mAD); }
 

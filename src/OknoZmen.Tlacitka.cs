@@ -192,11 +192,11 @@ namespace CalA {
             int modIndex = ListBox01.SelectedIndex;
             int subIndex = ListBox02.SelectedIndex;
             if (modIndex >= 0 && subIndex >= 0) {
-                int modName = Heart.MatName.IndexOf(ListBox01.Text);
+                int modMaterial = Heart.MatName.IndexOf(ListBox01.Text);
                 // Scans the full 256×256 grid.
                 for (int i = 0; i < 256; ++i)
                     for (int j = 0; j < 256; ++j)
-                        if (Jadro.PoleMater[i, j] == modName + 1)
+                        if (Jadro.PoleMater[i, j] == modMaterial + 1)
                             Jadro.PoleMater[i, j] = subIndex + 1;
                 // Rebuilds the derived data from the edited material grid before the window
                 // closes.
@@ -325,12 +325,12 @@ namespace CalA {
                 }
                 Label13.Text = txt2;
 
-                float txt3;
+                float tok;
                 if (i < Heart.MemQ.Count)
-                    txt3 = float.Parse(Heart.MemQ[i].ToString());
+                    tok = float.Parse(Heart.MemQ[i].ToString());
                 else
-                    txt3 = float.Parse(Heart.MemZ[i - Heart.MemQ.Count].ToString());
-                Label14.Text = "q = " + string.Format("{0:F4}", txt3) + " W";
+                    tok = float.Parse(Heart.MemZ[i - Heart.MemQ.Count].ToString());
+                Label14.Text = "q = " + string.Format("{0:F4}", tok) + " W";
             }
         }
     } // end OknoZmen

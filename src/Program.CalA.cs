@@ -137,8 +137,8 @@ namespace CalA
                 PicBox.Refresh();
                 }
 
-            private void Main254_Click(object sender, EventArgs e)
-                //Nastaveni rozmeru Rastru
+            private void MainRas_Click(object sender, EventArgs e)
+                //Export rastru do *.bmp
                 {
                 DotazOkno.Start();
                 }
@@ -1000,6 +1000,6 @@ namespace CalA
 
             } // Class - Heart
 
-        } // Public - Dubne2008
+        } // Public - Duben2008
 
     } //namespace - CalA

@@ -106,12 +106,12 @@ namespace CalA {
 					float MAX = 0;
 					for (int y = 0; y < 2305; y++) {
 						for (int x = 0; x < 2305; x++) {
-							float ppp = Screen.PoleAli[y,x];
-							if (ppp > MAX) {
-								MAX = ppp;
+							float Teplota = Screen.PoleAli[y,x];
+							if (Teplota > MAX) {
+								MAX = Teplota;
 							}
-							if (ppp < MIN & ppp != 0) {
-								MIN = ppp;
+							if (Teplota < MIN & Teplota != 0) {
+								MIN = Teplota;
 							}
 						}
 					}

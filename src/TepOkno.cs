@@ -57,12 +57,12 @@ namespace CalA
 					UpDown_Krok.DecimalPlaces = 0;
 					UpDown_Krok.ValueChanged +=new EventHandler(UpDown_Max_Value);
 				Controls.Add(UpDown_Krok);
-					Label label_Label_01 = new Label();
-					label_Label_01.BackColor = Color.LightGray;
-					label_Label_01.Dock = DockStyle.Top;
-					label_Label_01.TextAlign = ContentAlignment.MiddleLeft;
-					label_Label_01.Text = "Počet zobrazených barev:";
-				Controls.Add(label_Label_01);
+					Label label_Krok = new Label();
+					label_Krok.BackColor = Color.LightGray;
+					label_Krok.Dock = DockStyle.Top;
+					label_Krok.TextAlign = ContentAlignment.MiddleLeft;
+					label_Krok.Text = "Počet zobrazených barev:";
+				Controls.Add(label_Krok);
 					UpDown_Min = new NumericUpDown();
 					UpDown_Min.BorderStyle = BorderStyle.None;
 					UpDown_Min.BackColor = Color.LightBlue;
@@ -75,12 +75,12 @@ namespace CalA
 					UpDown_Min.DecimalPlaces = 2;
 					UpDown_Min.ValueChanged +=new EventHandler(UpDown_Max_Value);
 				Controls.Add(UpDown_Min);
-					Label label_Label_02= new Label();
-					label_Label_02.BackColor = Color.LightBlue;
-					label_Label_02.Dock = DockStyle.Top;
-					label_Label_02.TextAlign = ContentAlignment.MiddleLeft;
-					label_Label_02.Text = "Minimální teplota t [\u00B0C]:";
-				Controls.Add(label_Label_02);
+					Label label_Min= new Label();
+					label_Min.BackColor = Color.LightBlue;
+					label_Min.Dock = DockStyle.Top;
+					label_Min.TextAlign = ContentAlignment.MiddleLeft;
+					label_Min.Text = "Minimální teplota t [\u00B0C]:";
+				Controls.Add(label_Min);
 					UpDown_Max = new NumericUpDown();
 					UpDown_Max.BorderStyle = BorderStyle.None;
 					UpDown_Max.BackColor = Color.LightCoral;
@@ -92,12 +92,12 @@ namespace CalA
 					UpDown_Max.DecimalPlaces = 2;
 					UpDown_Max.ValueChanged +=new EventHandler(UpDown_Max_Value);
 				Controls.Add(UpDown_Max);
-					Label label_Label_03= new Label();
-					label_Label_03.BackColor = Color.LightCoral;
-					label_Label_03.Dock = DockStyle.Top;
-					label_Label_03.TextAlign = ContentAlignment.MiddleLeft;
-					label_Label_03.Text = "Maximální teplota t [\u00B0C]:";
-				Controls.Add(label_Label_03);
+					Label label_Max= new Label();
+					label_Max.BackColor = Color.LightCoral;
+					label_Max.Dock = DockStyle.Top;
+					label_Max.TextAlign = ContentAlignment.MiddleLeft;
+					label_Max.Text = "Maximální teplota t [\u00B0C]:";
+				Controls.Add(label_Max);
 			}
 
 			void  TepLoad()

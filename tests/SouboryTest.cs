@@ -51,7 +51,7 @@ namespace CalA.Tests
             Spust(() => { Panel(1); Tahni(20, 20, 20, 20); });
             Hlasky(DialogResult.OK, () => Klik("MainSaveAs_Click"));
             Hlasky(DialogResult.OK, () => Klik("MainObraz_Click"));
-            Hlasky(DialogResult.OK, () => { Klik("Main254_Click"); Volej(Otevreny<Duben2008.DotazOkno>(), "Button_01_Click", null, EventArgs.Empty); });
+            Hlasky(DialogResult.OK, () => { Klik("MainRas_Click"); Volej(Otevreny<Duben2008.DotazOkno>(), "Button_01_Click", null, EventArgs.Empty); });
             Assert.Equal(obsah, File.ReadAllLines(dat));
             Assert.False(File.Exists(obrazek));
 
@@ -72,7 +72,7 @@ namespace CalA.Tests
             string rastr = Docasny("cala-rastr.bmp"), obraz = Docasny("cala-obraz.bmp");
             Hlasky(DialogResult.OK, () =>
             {
-                Klik("Main254_Click");
+                Klik("MainRas_Click");
                 Duben2008.DotazOkno dotaz = Otevreny<Duben2008.DotazOkno>();
                 ((NumericUpDown)Pole(dotaz, "UpDown_01")).Value = 3;
                 Volej(dotaz, "Button_01_Click", null, EventArgs.Empty);
