@@ -747,14 +747,11 @@ namespace CalA
 			private void PicBox_MouseMove(object sender, 
 				System.Windows.Forms.MouseEventArgs e)
 			{
-				bool true254=true;
 				Screen.MysMoveX=e.X;
 				Screen.MysMoveY=e.Y;
-				// The non-short-circuit & evaluates all three flags every time. Comparing with
-				// true254 gives the same result as testing each flag directly. The readout label
+				// The non-short-circuit & evaluates all three flags every time. The readout label
 				// shows only when all three are set.
-				if(Screen.RastrVystup==true254&Screen.Pop==true254
-					&Screen.ZobrPopM==true254)
+				if(Screen.RastrVystup&Screen.Pop&Screen.ZobrPopM)
 				{	
 					// The 16-pixel offset places the label below and to the right of the cursor.
 					// Without it, the label would cover the point under the pointer.

@@ -136,8 +136,8 @@ namespace CalA
                             // float so the comparison with the grid values is exact.
                             if (Jadro.PoleOkrTe[r, c] == float.Parse(MemT[t].ToString()) & Jadro.PoleOkrAl[r, c] == float.Parse(MemA[t].ToString()))
                             {
-                                float tTePol = float.Parse(MemT[t].ToString()); ;
-                                float tAlPol = float.Parse(MemA[t].ToString()); ;
+                                float tTePol = float.Parse(MemT[t].ToString());
+                                float tAlPol = float.Parse(MemA[t].ToString());
                                 // An ambient cell on the outer row or column of the 256 grid
                                 // has no neighbour outside it, and reads 0 there.
                                 float fLamL = c > 0 ? Jadro.PoleLambd[r, c - 1] : 0; float fLamP = c < 255 ? Jadro.PoleLambd[r, c + 1] : 0;

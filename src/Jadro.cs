@@ -257,7 +257,6 @@ namespace CalA
             //------------------------------------------------//
             private static void SestavMatici()
             {
-                const int _mO = 0;
                 double mSUM;
                 int mAL, mAU, mAD, mAP, mBS;
                 float pAL, pAP, pAU, pAD, pOTL, pOTP, pOTU, pOTD, pIZM;
@@ -320,7 +319,7 @@ namespace CalA
                             if (pOTD != 0) { mSUM = mSUM + (pAD * pOTD); }
                             // Row 0 addressing stores this value as the right-hand side of
                             // equation mBS.
-                            MaticeWrite(mSUM, _mO, mBS);
+                            MaticeWrite(mSUM, 0, mBS);
                         }
                     }
                 }
@@ -375,15 +374,13 @@ namespace CalA
             /// </summary>
             public static void Reseni()
             {
-                double tepVYS;
                 for (int r = 0; r < 64517; r++) { Vysledek[r] = 0; }
                 for (int r = PocetR, h = 1; h < r; h++)
                 {
                     double Temp = 0;
                     for (int c = 0; c < PocetR; c++) { Temp = Temp + Vysledek[c] * MaticeRead(r - h, c);}
                     // Divides by the remaining diagonal. After Gem this is 1 for every row.
-                    tepVYS = (MaticeRead(0, r - h) - Temp) / MaticeRead(r - h, r - h);
-                    Vysledek[r - h] = tepVYS;
+                    Vysledek[r - h] = (MaticeRead(0, r - h) - Temp) / MaticeRead(r - h, r - h);
                 }
             }
             public static void Vystup()

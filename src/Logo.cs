@@ -38,8 +38,7 @@ namespace CalA
                 LPicBox.BackColor = Color.Black;
                 LPicBox.Dock = DockStyle.Fill;
                 LPicBox.SizeMode = PictureBoxSizeMode.CenterImage;
-                Image LIma = Image.FromFile(System.IO.Path.Combine(Heart.Dict, "Mark.dll"));
-                LPicBox.Image = LIma;
+                LPicBox.Image = Image.FromFile(System.IO.Path.Combine(Heart.Dict, "Mark.dll"));
 
                 LForm = new Duben2008.Logo();
                 LForm.ClientSize = new Size(963, 369);

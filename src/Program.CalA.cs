@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections;
 
-using CalA;
 
 namespace CalA
     {
@@ -938,7 +937,7 @@ namespace CalA
                     double TeplotaPom;
                     String TeplotaStr;
                     Font NadpisKolonecek = new System.Drawing.Font("Times New Roman", 8);
-                    Brush BarvaPismaKolonecek = (Brush)new SolidBrush(Color.White);
+                    Brush BarvaPismaKolonecek = new SolidBrush(Color.White);
 
                     for (int v = 0; v < 11; v++)
                         {
@@ -955,14 +954,14 @@ namespace CalA
                             }
                         // When the scale reaches below zero, positive labels get a leading space
                         // to line up with the minus sign of negative ones.
-                        if (Screen.MinTep < (float)273.15 & TeplotaPom > 0) { TeplotaStr = " " + TeplotaStr; }
+                        if (Screen.MinTep < 273.15F & TeplotaPom > 0) { TeplotaStr = " " + TeplotaStr; }
                         // v * 102 spreads the 11 swatches over colour scale positions 0 to 1020,
                         // each 20 pixels lower than the one before.
                         Color BarvaKolonecky = Color.FromArgb(Screen.Grafika.BarevnaSkala(v * 102));
                         Pen BarvaKolonecek = new Pen(BarvaKolonecky, 20);
                         Gr.DrawLine(BarvaKolonecek, S1, R1 + 10 + (v * 20), S1 + 20, R1 + 10 + (v * 20));
                         Point PismoTeploty = new Point(S1 + 25, R1 + (v * 20));
-                        Gr.DrawString(TeplotaStr.ToString() + "°C", NadpisKolonecek, BarvaPismaKolonecek, PismoTeploty);
+                        Gr.DrawString(TeplotaStr + "°C", NadpisKolonecek, BarvaPismaKolonecek, PismoTeploty);
                         BarvaKolonecek.Dispose();
                         }
 

@@ -153,11 +153,11 @@ namespace CalA {
         }
         private void UpDown_Value1(object sender, System.EventArgs e) {
             Tool.SelRozmY = UpDown_01.Value;
-            Screen.RastrRozmY = (int)(Tool.SelRozmY);
+            Screen.RastrRozmY = (int)Tool.SelRozmY;
         }
         private void UpDown_Value2(object sender, System.EventArgs e) {
             Tool.SelRozmX = UpDown_02.Value;
-            Screen.RastrRozmX = (int)(Tool.SelRozmX);
+            Screen.RastrRozmX = (int)Tool.SelRozmX;
         }
         /// <summary>
         /// Several CheckedChanged events fire on one click, once for the button being unchecked and

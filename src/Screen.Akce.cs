@@ -219,8 +219,8 @@ namespace CalA {
 					Y2 = (Screen.MysMoveY - Screen.RastrPocaY) / Screen.RastrRozmY;
 					// Cell size is scaled by 10^-NastavMiru; for SelRozmX 5 and NastavMiru 2,
 					// three cells give 3 * 5 / 100 = 0.15 m.
-					float MetryX = (float)((System.Math.Abs(X2 - X1) + 1) * (float)(float)Tool.SelRozmX / System.Math.Pow(10,Tool.NastavMiru));
-					float MetryY = (float)((System.Math.Abs(Y2 - Y1) + 1) * (float)(float)Tool.SelRozmY / System.Math.Pow(10,Tool.NastavMiru));
+					float MetryX = (float)((System.Math.Abs(X2 - X1) + 1) * (float)Tool.SelRozmX / System.Math.Pow(10,Tool.NastavMiru));
+					float MetryY = (float)((System.Math.Abs(Y2 - Y1) + 1) * (float)Tool.SelRozmY / System.Math.Pow(10,Tool.NastavMiru));
 					Screen.VyberText = MetryX.ToString() + " m / " + MetryY.ToString() + " m";
 				}
 				
@@ -260,11 +260,9 @@ namespace CalA {
 				/// </summary>
 				public static string RastrDotaz(byte Typ)
 				{
-					bool ano = true;
-					string functionReturnValue = null;
 					// In result mode a request for temperature is answered with the result tooltip
 					// instead.
-					if (Typ == 3 & Screen.RastrVystup == ano) {
+					if (Typ == 3 & Screen.RastrVystup) {
 						Typ = 6;
 					}
 					int SouX = (Screen.MysMoveX - Screen.RastrPocaX) / Screen.RastrRozmX;
@@ -283,21 +281,19 @@ namespace CalA {
 						SouY = 253;
 					}
 					SouY = SouY + 1;
-					float MetryX = (float)(((Screen.MysMoveX - Screen.RastrPocaX) / Screen.RastrRozmX - (Screen.RastrPocBX - 1)) * (float)(float)Tool.SelRozmX / System.Math.Pow(10,Tool.NastavMiru));
+					float MetryX = (float)(((Screen.MysMoveX - Screen.RastrPocaX) / Screen.RastrRozmX - (Screen.RastrPocBX - 1)) * (float)Tool.SelRozmX / System.Math.Pow(10,Tool.NastavMiru));
 					// Y is measured upward from the origin, so screen rows are flipped through
 					// 254.
-					float MetryY = (float)((254 - (Screen.MysMoveY - Screen.RastrPocaY) / Screen.RastrRozmY - (254 - Screen.RastrPocBY)) * (float)(float)Tool.SelRozmY / System.Math.Pow(10,Tool.NastavMiru));
+					float MetryY = (float)((254 - (Screen.MysMoveY - Screen.RastrPocaY) / Screen.RastrRozmY - (254 - Screen.RastrPocBY)) * (float)Tool.SelRozmY / System.Math.Pow(10,Tool.NastavMiru));
 					string S2;
 					int X;
 					int Y;
 					int posX;
 					int posY;
 					if (Typ == 0) {
-						functionReturnValue = "X = " + MetryX.ToString() + " m / Y = " + MetryY.ToString() + " m";
-						return functionReturnValue;
+						return "X = " + MetryX.ToString() + " m / Y = " + MetryY.ToString() + " m";
 					} else if (Typ == 1) {
-						functionReturnValue = "Materiál: " + Jadro.PoleMater[SouY,SouX].ToString() + ". " + Jadro.PoleNazvu[SouY,SouX].ToString();
-						return functionReturnValue;
+						return "Materiál: " + Jadro.PoleMater[SouY,SouX] + ". " + Jadro.PoleNazvu[SouY,SouX];
 					} else {
 						if (Jadro.PoleLambd[SouY, SouX] == 0) {
 							S2 = "λ [W/(m K)]";
@@ -305,8 +301,7 @@ namespace CalA {
 							S2 = "λ = " + Jadro.PoleLambd[SouY, SouX] + " W/(m K)";
 						}
 						if (Typ == 2) {
-							functionReturnValue = S2;
-							return functionReturnValue;
+							return S2;
 						} else {
 							if (Jadro.PoleOkrTe[SouY, SouX] == 0) {
 								S2 = "t [°C]";
@@ -315,8 +310,7 @@ namespace CalA {
 								S2 = "t = " + (float)(System.Math.Round((Jadro.PoleOkrTe[SouY, SouX] - 273.15F) * 100) / 100d) + "°C";
 							}
 							if (Typ == 3) {
-								functionReturnValue = S2;
-								return functionReturnValue;
+								return S2;
 							} else {
 								if (Jadro.PoleOkrAl[SouY, SouX] == 0) {
 									S2 = "α [W/(m² K)]";
@@ -324,8 +318,7 @@ namespace CalA {
 									S2 = "α = " + (float)(System.Math.Round(Jadro.PoleOkrAl[SouY, SouX] * 100) / 100d) + " W/(m² K)";
 								}
 								if (Typ == 4) {
-									functionReturnValue = S2;
-									return functionReturnValue;
+									return S2;
 								} else {
 									if (Jadro.PoleZdroj[SouY, SouX] == 0) {
 										S2 = "q [W]";
@@ -333,8 +326,7 @@ namespace CalA {
 										S2 = "q = " + (float)(System.Math.Round(Jadro.PoleZdroj[SouY, SouX] * 100) / 100d) + " W";
 									}
 									if (Typ == 5) {
-										functionReturnValue = S2;
-										return functionReturnValue;
+										return S2;
 									} else {
 										// Computed temperature wins over the boundary value; with
 										// neither, only the unit placeholder is shown.
@@ -372,7 +364,7 @@ namespace CalA {
 										}
 										if (SouY < 256 & SouX < 256 & SouY > 0 & SouX > 0) {
 											S1 = string.Format("{0:F3}", Screen.PoleAli[9 * SouY + posY + 1,9 * SouX + posX + 1] - 273.15F);
-											if (Screen.Ali == ano && Jadro.PoleTeplo[SouY, SouX] != 0) {
+											if (Screen.Ali && Jadro.PoleTeplo[SouY, SouX] != 0) {
 												Screen.PopS = "t = " + S1 + "°C (" + S2 + ")";
 											} else if (Jadro.PoleTeplo[SouY, SouX] != 0 || Jadro.PoleOkrTe[SouY, SouX] != 0) {
 												Screen.PopS = "t = " + S2;
@@ -381,11 +373,9 @@ namespace CalA {
 											}
 										}
 										if (Typ == 6) {
-											functionReturnValue = Screen.PopS;
-											return functionReturnValue;
+											return Screen.PopS;
 										} else if (Typ == 7) {
-											functionReturnValue = S1;
-											return functionReturnValue;
+											return S1;
 										}
 									}
 								}
@@ -402,8 +392,8 @@ namespace CalA {
 				/// </summary>
 				public static void DrawRastrRozm()
 				{
-					float poX = (float)(float)Tool.SelRozmX;
-					float poY = (float)(float)Tool.SelRozmY;
+					float poX = (float)Tool.SelRozmX;
+					float poY = (float)Tool.SelRozmY;
 					float Pomer;
 					if (poX > poY) {
 						Pomer = poX / poY;

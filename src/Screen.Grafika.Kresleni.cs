@@ -56,7 +56,7 @@ public partial class Duben2008
 									fontSize = Duben2008.Screen.RastrRozmY / 5;
 								else
 									fontSize = Duben2008.Screen.RastrRozmX / 5;
-								Font font = new Font("Times New Romance", (float) fontSize);
+								Font font = new Font("Times New Romance", fontSize);
 								// The stored value is in kelvin; it is shown in degrees Celsius
 								// rounded to two decimals, e.g. 300 K shows as 26.85.
 								float teplota = (float) (Math.Round(100.0 *
@@ -68,7 +68,7 @@ public partial class Duben2008
 								else
 									color = Color.Blue;
 								Brush tempBrush = new SolidBrush(color);
-								Duben2008.Screen.Gr.DrawString(teplota.ToString(), font, tempBrush, (PointF) corner);
+								Duben2008.Screen.Gr.DrawString(teplota.ToString(), font, tempBrush, corner);
 								// The heat-transfer coefficient goes on the lower half of the
 								// cell, below the temperature.
 								Point alfaPoint = new Point(Duben2008.Screen.RastrPocaX + (col - 1) * Duben2008.Screen.RastrRozmX,
@@ -76,13 +76,13 @@ public partial class Duben2008
 								                          Duben2008.Screen.RastrRozmY);
 								float alfa =
 									(float)
-									(Math.Round((double) (100f * Duben2008.Jadro.PoleOkrAl[row, col])) / 100.0);
+									(Math.Round(100f * Duben2008.Jadro.PoleOkrAl[row, col]) / 100.0);
 								if (Duben2008.Screen.ZobrCB)
 									color = Color.Gray;
 								else
 									color = Color.Green;
 								Brush alfaBrush = new SolidBrush(color);
-								Duben2008.Screen.Gr.DrawString(alfa.ToString(), font, alfaBrush, (PointF) alfaPoint);
+								Duben2008.Screen.Gr.DrawString(alfa.ToString(), font, alfaBrush, alfaPoint);
 								backBrush.Dispose();
 								font.Dispose();
 								tempBrush.Dispose();
@@ -133,7 +133,7 @@ public partial class Duben2008
 					{ //2
 						// Only cells with a nonzero source output are drawn; negative outputs are
 						// drawn too.
-						if ((double) Duben2008.Jadro.PoleZdroj[row, col] != 0.0)
+						if (Duben2008.Jadro.PoleZdroj[row, col] != 0.0)
 						{
 							if (Duben2008.Screen.RastrRozmX > 8 & Duben2008.Screen.RastrRozmY > 8)
 							{
@@ -142,15 +142,15 @@ public partial class Duben2008
 									fontSize = Duben2008.Screen.RastrRozmY / 5;
 								else
 									fontSize = Duben2008.Screen.RastrRozmX / 5;
-								Font font = new Font("Times New Romance", (float) fontSize);
+								Font font = new Font("Times New Romance", fontSize);
 								Point corner = new Point(Duben2008.Screen.RastrPocaX + (col - 1) * Duben2008.Screen.RastrRozmX,
 								                     Duben2008.Screen.RastrPocaY + (row - 1) * Duben2008.Screen.RastrRozmY);
 								Size cellSize = new Size(Duben2008.Screen.RastrRozmX, Duben2008.Screen.RastrRozmY);
 								Rectangle cell = new Rectangle(corner, cellSize);
 								Brush backBrush = new SolidBrush(Color.White);
 								Duben2008.Screen.Gr.FillEllipse(backBrush, cell);
-								float vykon = (float) (Math.Round((double) (100f *
-								                                            Duben2008.Jadro.PoleZdroj[row, col])) /
+								float vykon = (float) (Math.Round(100f *
+								                                            Duben2008.Jadro.PoleZdroj[row, col]) /
 								                       100.0);
 								Brush textBrush = new SolidBrush(Color.Black);
 								// The text is raised by one font size so it sits about in the
@@ -158,7 +158,7 @@ public partial class Duben2008
 								Point textPoint = new Point(Duben2008.Screen.RastrPocaX + (col - 1) * Duben2008.Screen.RastrRozmX,
 								                      Duben2008.Screen.RastrPocaY + Duben2008.Screen.RastrRozmY / 2 - fontSize +
 								                          (row - 1) * Duben2008.Screen.RastrRozmY);
-								Duben2008.Screen.Gr.DrawString(" " + vykon.ToString() + "W", font, textBrush, (PointF) textPoint);
+								Duben2008.Screen.Gr.DrawString(" " + vykon.ToString() + "W", font, textBrush, textPoint);
 								font.Dispose();
 								backBrush.Dispose();
 								textBrush.Dispose();
@@ -230,14 +230,14 @@ public partial class Duben2008
 					                             y0 - i - 1);
 				for (int i = 1; i < 5; ++i)
 					Duben2008.Screen.Gr.DrawLine(darkRedPen, x0 + 37, y0 + i, x0 + 50 - 3 * i, y0 + i);
-				Duben2008.Screen.Gr.DrawString("Osa X", font, redBrush, (float) (x0 + 55), (float) (y0 - 8));
+				Duben2008.Screen.Gr.DrawString("Osa X", font, redBrush, x0 + 55, y0 - 8);
 				Duben2008.Screen.Gr.DrawLine(darkBluePen, x0 - 1, y0, x0 - 1, y0 - 50);
 				Duben2008.Screen.Gr.DrawLine(bluePen, x0, y0 - 1, x0, y0 - 50);
 				for (int i = 1; i < 5; ++i)
 					Duben2008.Screen.Gr.DrawLine(darkBluePen, x0 - i - 1, y0 - 37, x0 - i - 1, y0 - 50 + 3 * i);
 				for (int i = 1; i < 5; ++i)
 					Duben2008.Screen.Gr.DrawLine(bluePen, x0 + i, y0 - 37, x0 + i, y0 - 50 + 3 * i);
-				Duben2008.Screen.Gr.DrawString("Osa Y", font, blueBrush, (float) (x0 - 16), (float) (y0 - 70));
+				Duben2008.Screen.Gr.DrawString("Osa Y", font, blueBrush, x0 - 16, y0 - 70);
 				font.Dispose();
 				redPen.Dispose();
 				darkRedPen.Dispose();
@@ -329,7 +329,7 @@ public partial class Duben2008
 					{ //sct2
 						// Only cells with a positive temperature get an arrow; zero marks a cell
 						// with no computed temperature.
-						if ((double) Duben2008.Jadro.PoleTeplo[row, col] > 0.0)
+						if (Duben2008.Jadro.PoleTeplo[row, col] > 0.0)
 						{ //if_sct2
 							float t = Duben2008.Jadro.PoleTeplo[row, col];
 							float tLeft = Duben2008.Jadro.PoleTeplo[row, col - 1];
@@ -339,27 +339,27 @@ public partial class Duben2008
 							// A neighbour with no temperature but a boundary condition takes the
 							// boundary temperature, so heat flows toward or away from the
 							// boundary.
-							if ((double) tLeft == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row, col - 1] != 0.0)
+							if (tLeft == 0.0 & Duben2008.Jadro.PoleOkrTe[row, col - 1] != 0.0)
 								tLeft = Duben2008.Jadro.PoleOkrTe[row, col - 1];
-							if ((double) tRight == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row, col + 1] != 0.0)
+							if (tRight == 0.0 & Duben2008.Jadro.PoleOkrTe[row, col + 1] != 0.0)
 								tRight = Duben2008.Jadro.PoleOkrTe[row, col + 1];
-							if ((double) tUp == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row - 1, col] != 0.0)
+							if (tUp == 0.0 & Duben2008.Jadro.PoleOkrTe[row - 1, col] != 0.0)
 								tUp = Duben2008.Jadro.PoleOkrTe[row - 1, col];
-							if ((double) tDown == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row + 1, col] != 0.0)
+							if (tDown == 0.0 & Duben2008.Jadro.PoleOkrTe[row + 1, col] != 0.0)
 								tDown = Duben2008.Jadro.PoleOkrTe[row + 1, col];
 							// A neighbour with neither temperature nor boundary counts as equal to
 							// this cell, so it adds no flow on that side.
-							if ((double) tLeft == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row, col - 1] == 0.0 &
-							    (double) Duben2008.Jadro.PoleTeplo[row, col - 1] == 0.0)
+							if (tLeft == 0.0 & Duben2008.Jadro.PoleOkrTe[row, col - 1] == 0.0 &
+							    Duben2008.Jadro.PoleTeplo[row, col - 1] == 0.0)
 								tLeft = t;
-							if ((double) tRight == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row, col + 1] == 0.0 &
-							    (double) Duben2008.Jadro.PoleTeplo[row, col + 1] == 0.0)
+							if (tRight == 0.0 & Duben2008.Jadro.PoleOkrTe[row, col + 1] == 0.0 &
+							    Duben2008.Jadro.PoleTeplo[row, col + 1] == 0.0)
 								tRight = t;
-							if ((double) tUp == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row - 1, col] == 0.0 &
-							    (double) Duben2008.Jadro.PoleTeplo[row - 1, col] == 0.0)
+							if (tUp == 0.0 & Duben2008.Jadro.PoleOkrTe[row - 1, col] == 0.0 &
+							    Duben2008.Jadro.PoleTeplo[row - 1, col] == 0.0)
 								tUp = t;
-							if ((double) tDown == 0.0 & (double) Duben2008.Jadro.PoleOkrTe[row + 1, col] == 0.0 &
-							    (double) Duben2008.Jadro.PoleTeplo[row + 1, col] == 0.0)
+							if (tDown == 0.0 & Duben2008.Jadro.PoleOkrTe[row + 1, col] == 0.0 &
+							    Duben2008.Jadro.PoleTeplo[row + 1, col] == 0.0)
 								tDown = t;
 							// A positive difference means heat leaves this cell toward that
 							// neighbour; negative differences are ignored below.

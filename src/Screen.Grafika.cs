@@ -186,12 +186,11 @@ namespace CalA {
 				}
 				public static void StartGrafika()
 				{
-					bool ano = true;
 					if (Screen.RastrDraw) {
 						DrawRastr();
 					}
 					// The fine grid has to be filled before DrawBunky reads PoleAliBar.
-					if (Screen.Ali == ano & Screen.RastrVystup == ano) {
+					if (Screen.Ali & Screen.RastrVystup) {
 						Screen.StartAli();
 					}
 					DrawBunky();
@@ -201,7 +200,7 @@ namespace CalA {
 					if (Screen.ZobrZdroj) {
 						DrawZdroj();
 					}
-					if (Screen.Tok == ano & Screen.RastrPoVystupu == ano) {
+					if (Screen.Tok & Screen.RastrPoVystupu) {
 						TepTok();
 					}
 					// Drawing order is the layer order: cells first, then overlays, axes and
@@ -212,7 +211,7 @@ namespace CalA {
 					DrawSipky(Screen.ObrazWidth - 1, Screen.ObrazHeight - 1, 1);
 					DrawSipky(Screen.ObrazWidth - 1, Screen.ObrazHeight - 17, 2);
 					DrawSipky(Screen.ObrazWidth - 1, 0, 3);
-					if (Screen.RastrVystup == ano & Screen.ZobrStupB == ano & Screen.TokyVystup == false) {
+					if (Screen.RastrVystup & Screen.ZobrStupB & Screen.TokyVystup == false) {
 						BarevnaSt();
 					}
 				}
@@ -243,7 +242,6 @@ namespace CalA {
 				}
 				private static void DrawBunky()
 				{
-					bool ano = true;
 					int X;
 					int Y;
 					int X2;
@@ -268,7 +266,7 @@ namespace CalA {
 					}
 					// Sub-cell smoothing is painted only when a cell is over 10 pixels, so each of
 					// the 9 parts gets at least one pixel.
-					if (Screen.Ali == ano & Screen.RastrVystup == ano & Screen.RastrRozmX > 10 & Screen.RastrRozmY > 10) {
+					if (Screen.Ali & Screen.RastrVystup & Screen.RastrRozmX > 10 & Screen.RastrRozmY > 10) {
 						for (int Radek = Y; Radek < Y2; Radek++) {
 							for (int Sloupec = X; Sloupec < X2; Sloupec++) {
 								int RozmX;

@@ -192,10 +192,9 @@ namespace CalA
                 /// </summary>
                 public static void MysZoom(bool Zvetsit)
                 {
-                    bool bAno = true;
                     int MaX = Duben2008.Screen.MysMoveX;
                     int MaY = Duben2008.Screen.MysMoveY;
-                    if (ZoomNaStred == bAno & Zvetsit == false)
+                    if (ZoomNaStred & Zvetsit == false)
                     {
                         MaX = Duben2008.Screen.ObrazWidth / 2;
                         MaY = Duben2008.Screen.ObrazHeight / 2;

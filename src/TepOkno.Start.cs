@@ -22,9 +22,9 @@ namespace CalA {
         /// </summary>
         private void StartOkno(object sender, EventArgs e) {
             Group1();
-            UpDown_Min.Value = (decimal)(float)TepMin;
-            UpDown_Max.Value = (decimal)(float)TepMax;
-            UpDown_Krok.Value = (decimal)(float)TepKrok;
+            UpDown_Min.Value = (decimal)TepMin;
+            UpDown_Max.Value = (decimal)TepMax;
+            UpDown_Krok.Value = (decimal)TepKrok;
         }
         /// <summary>
         /// Sets Heart.ReDraw to true when the window closes.

@@ -115,7 +115,7 @@ public partial class Duben2008
 				byte red = Duben2008.Heart.HexToByte(hexR);
 				byte green = Duben2008.Heart.HexToByte(hexG);
 				byte blue = Duben2008.Heart.HexToByte(hexB);
-				int argb = Color.FromArgb((int) red, (int) green, (int) blue).ToArgb();
+				int argb = Color.FromArgb(red, green, blue).ToArgb();
 				// The ARGB value is stored negated as text, in the same order as the names and
 				// lambdas, so one index selects all three.
 				string colorText = (-argb).ToString();
@@ -132,7 +132,7 @@ public partial class Duben2008
 			Duben2008.Tool confWin = new Duben2008.Tool();
 			confWin.Text = Duben2008.Firma;
 			confWin.Width = 300;
-			confWin.Height = 600;
+			confWin.Height = Duben2008.Tool.NastavVyska;
 			confWin.Location = new Point(Duben2008.Tool.NastavStartPozX, Duben2008.Tool.NastavStartPozY);
 			confWin.StartPosition = FormStartPosition.Manual;
 			confWin.Load += new EventHandler(confWin.StartOkno);
