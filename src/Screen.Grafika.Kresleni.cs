@@ -56,7 +56,7 @@ public partial class Duben2008
 									fontSize = Duben2008.Screen.RastrRozmY / 5;
 								else
 									fontSize = Duben2008.Screen.RastrRozmX / 5;
-								Font font = new Font("Times New Romance", fontSize);
+								Font font = new Font("Times New Roman", fontSize);
 								// The stored value is in kelvin; it is shown in degrees Celsius
 								// rounded to two decimals, e.g. 300 K shows as 26.85.
 								float teplota = (float) (Math.Round(100.0 *
@@ -142,7 +142,7 @@ public partial class Duben2008
 									fontSize = Duben2008.Screen.RastrRozmY / 5;
 								else
 									fontSize = Duben2008.Screen.RastrRozmX / 5;
-								Font font = new Font("Times New Romance", fontSize);
+								Font font = new Font("Times New Roman", fontSize);
 								Point corner = new Point(Duben2008.Screen.RastrPocaX + (col - 1) * Duben2008.Screen.RastrRozmX,
 								                     Duben2008.Screen.RastrPocaY + (row - 1) * Duben2008.Screen.RastrRozmY);
 								Size cellSize = new Size(Duben2008.Screen.RastrRozmX, Duben2008.Screen.RastrRozmY);
@@ -214,7 +214,7 @@ public partial class Duben2008
 				// scroll with the grid.
 				int x0 = 25;
 				int y0 = Duben2008.Screen.ObrazHeight - 25;
-				Font font = new Font("Times New Romance", 8f);
+				Font font = new Font("Times New Roman", 8f);
 				Pen redPen = new Pen(Color.Red, 1f);
 				Pen darkRedPen = new Pen(Color.DarkRed, 1f);
 				Brush redBrush = Brushes.Red;
