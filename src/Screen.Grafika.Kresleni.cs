@@ -7,9 +7,9 @@ namespace CalA
 public partial class Duben2008
 {
 	public partial class Screen
-	{ //1
+	{
 		public partial class Grafika
-		{ //1
+		{
 		  //toto je sekce kde jde konkretne o kresleni,
 
 			private static void DrawOkrPo()
@@ -31,9 +31,9 @@ public partial class Duben2008
 				if (endY > 255)
 					endY = 256;
 				for (int row = startY; row < endY; ++row)
-				{ //1
+				{
 					for (int col = startX; col < endX; ++col)
-					{ //2
+					{
 						// A zero temperature means no boundary condition is set in this cell.
 						if (Duben2008.Jadro.PoleOkrTe[row, col] != 0.0f)
 						{
@@ -106,10 +106,10 @@ public partial class Duben2008
 								                                 Duben2008.Screen.RastrRozmX,
 								                             Duben2008.Screen.RastrPocaY + row * Duben2008.Screen.RastrRozmY);
 								pen.Dispose();
-							} //2-
-						} //if2-
-					} //for2-
-				} //for1-
+							}
+						}
+					}
+				}
 			} //kresleni_okr_pod
 
 			private static void DrawZdroj()
@@ -128,9 +128,9 @@ public partial class Duben2008
 				if (endY > 255)
 					endY = 256;
 				for (int row = startY; row < endY; ++row)
-				{ //1
+				{
 					for (int col = startX; col < endX; ++col)
-					{ //2
+					{
 						// Only cells with a nonzero source output are drawn; negative outputs are
 						// drawn too.
 						if (Duben2008.Jadro.PoleZdroj[row, col] != 0.0)
@@ -164,7 +164,7 @@ public partial class Duben2008
 								textBrush.Dispose();
 							}
 							else
-							{ //3
+							{
 								// A white cross marks a source in a cell too small for text.
 								Pen pen = new Pen(Color.White, 1.0f);
 								Duben2008.Screen.Gr.DrawLine(pen,
@@ -182,10 +182,10 @@ public partial class Duben2008
 								                                 Duben2008.Screen.RastrRozmX,
 								                             Duben2008.Screen.RastrPocaY + row * Duben2008.Screen.RastrRozmY);
 								pen.Dispose();
-							} //3-
-						} //if_2-
-					} //for_2-
-				} //for_1-
+							}
+						}
+					}
+				}
 			} //kresleni_zdroje
 
 			/// <summary>
@@ -324,13 +324,13 @@ public partial class Duben2008
 				if (endY > 254)
 					endY = 255;
 				for (int row = startY; row < endY; ++row)
-				{ //sc1t
+				{
 					for (int col = startX; col < endX; ++col)
-					{ //sct2
+					{
 						// Only cells with a positive temperature get an arrow; zero marks a cell
 						// with no computed temperature.
 						if (Duben2008.Jadro.PoleTeplo[row, col] > 0.0)
-						{ //if_sct2
+						{
 							float t = Duben2008.Jadro.PoleTeplo[row, col];
 							float tLeft = Duben2008.Jadro.PoleTeplo[row, col - 1];
 							float tRight = Duben2008.Jadro.PoleTeplo[row, col + 1];
@@ -394,7 +394,7 @@ public partial class Duben2008
 							int centerX = Duben2008.Screen.RastrPocaX + (col - 1) * Duben2008.Screen.RastrRozmX + Duben2008.Screen.RastrRozmX / 2;
 							int centerY = Duben2008.Screen.RastrPocaY + (row - 1) * Duben2008.Screen.RastrRozmY + Duben2008.Screen.RastrRozmY / 2;
 							if (flow > 0.0)
-							{ //if_zahlas
+							{
 								// Acos and Asin of the unit components give cos(angleX) =
 								// flowX/flow and sin(angleY) = flowY/flow, so the tip lands on the
 								// flow direction at length size/2.
@@ -418,10 +418,10 @@ public partial class Duben2008
 								Duben2008.Screen.Gr.DrawLine(pen, centerX + baseY, centerY + baseX, centerX + tipX, centerY - tipY);
 								Duben2008.Screen.Gr.DrawLine(pen, centerX - baseY, centerY - baseX, centerX + tipX, centerY - tipY);
 								pen.Dispose();
-							} //if_zahlas
-						} //if_sct2
-					} //for_sct2
-				} //for_sct1
+							}
+						}
+					}
+				}
 			} //kresleni_teplo_tok
 		} //Grafika-------------------
 	} //Screen-------------------
