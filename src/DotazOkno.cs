@@ -17,16 +17,16 @@ public partial class Duben2008
       }
       private static void MakeOkno()
       {
-      DotazOkno Okno = new DotazOkno();
-      Okno.Text = Firma;
-      Okno.Width = 300;
-      Okno.Height = 120;
-      Okno.BackColor = Color.LightGray;
-      Okno.StartPosition = FormStartPosition.CenterScreen;
-      Okno.FormBorderStyle = FormBorderStyle.FixedToolWindow;
-      Okno.Load += new System.EventHandler(Okno.StartOkno);
+      DotazOkno okno = new DotazOkno();
+      okno.Text = Firma;
+      okno.Width = 300;
+      okno.Height = 120;
+      okno.BackColor = Color.LightGray;
+      okno.StartPosition = FormStartPosition.CenterScreen;
+      okno.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+      okno.Load += new System.EventHandler(okno.StartOkno);
       // The dialog is shown modelessly, so Start returns before the user chooses OK or Cancel.
-      Okno.Show();
+      okno.Show();
       }
       private void StartOkno(object sender, System.EventArgs e)
       {

@@ -58,15 +58,15 @@ public partial class Duben2008
       }
       private static void OknoMake()
       {
-      OknoZmen Okno = new OknoZmen();
-      Okno.Text = Firma;
-      Okno.Width = 600;
-      Okno.Height = 400;
-      Okno.StartPosition = FormStartPosition.CenterScreen;
-      Okno.Load += new System.EventHandler(Okno.StartOkno);
-      Okno.Closed += new System.EventHandler(Okno.CloseOkno);
-      Okno.Show();
-      Okno.Activate();
+      OknoZmen okno = new OknoZmen();
+      okno.Text = Firma;
+      okno.Width = 600;
+      okno.Height = 400;
+      okno.StartPosition = FormStartPosition.CenterScreen;
+      okno.Load += new System.EventHandler(okno.StartOkno);
+      okno.Closed += new System.EventHandler(okno.CloseOkno);
+      okno.Show();
+      okno.Activate();
       }
       private void StartOkno(object sender, System.EventArgs e)
       {
