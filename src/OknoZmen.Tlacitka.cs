@@ -304,11 +304,11 @@ namespace CalA {
         }
 
         /// <summary>
-        /// Used only in mode Tip 3. The list holds the boundary conditions first (indices below
+        /// Used only in mode TypOkna 3. The list holds the boundary conditions first (indices below
         /// MemQ.Count) and then the internal sources, so source i is at i − MemQ.Count.
         /// </summary>
         private void ListBox_Click(object sender, EventArgs e) {
-            if (Tip == 3 && ListBox01.SelectedIndex >= 0) {
+            if (TypOkna == 3 && ListBox01.SelectedIndex >= 0) {
                 int i = ListBox01.SelectedIndex;
                 string txt;
                 if (i < Heart.MemQ.Count) txt = "přes okrajovou podmínku:";

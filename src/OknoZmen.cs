@@ -26,13 +26,13 @@ public partial class Duben2008
       Label11, Label12, Label13, Label14, Label15;
       static string Akce; 
       //-----------------------------------------------
-      static byte Tip;
+      static byte TypOkna;
       //-----------------------------------------------
       public static void Show(byte Typ)
       {   
-      // Tip is static and is read later in Group1 from the Load handler, so it must be set before
+      // TypOkna is static and is read later in Group1 from the Load handler, so it must be set before
       // the form is created.
-      Tip = Typ;
+      TypOkna = Typ;
       // MemP is cleared first so that opening the dialog again does not add the same views twice.
       MemP.Clear(); 
       try 
@@ -88,7 +88,7 @@ public partial class Duben2008
       MemT.Clear(); 
       MemZ.Clear();
       //-----------------------------------------------
-      if (Tip == 0) //------------ materiál ------------
+      if (TypOkna == 0) //------------ materiál ------------
         { 
         Group2();
         // The whole 256 by 256 grid is scanned and each material name is added only the first time
@@ -108,7 +108,7 @@ public partial class Duben2008
           }   
         }
       //-----------------------------------------------
-      if (Tip == 1) //------------ okrajové podmínky ----
+      if (TypOkna == 1) //------------ okrajové podmínky ----
         {
         Group3();    
         for (int x=0; x<256; x++)
@@ -139,7 +139,7 @@ public partial class Duben2008
           }
         }
       //-----------------------------------------------
-      if (Tip == 2) //------------ vnitřní zdroje -------
+      if (TypOkna == 2) //------------ vnitřní zdroje -------
         {
         Group4();
         for (int x=0; x<256; x++)
@@ -161,7 +161,7 @@ public partial class Duben2008
           }
         }
       //-----------------------------------------------
-      if (Tip == 3) // ---------- hodnocené tepelné toky-
+      if (TypOkna == 3) // ---------- hodnocené tepelné toky-
         {     
         Group5();    
         for (int z=0; z<Heart.MemT.Count; z++)
@@ -184,7 +184,7 @@ public partial class Duben2008
           }
         }
         //-----------------------------------------------
-      if (Tip == 4) // --------- pohledy ----------------
+      if (TypOkna == 4) // --------- pohledy ----------------
         {     
         Group6();       
         int a = MemP.Count/5;    
